@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Web.UI;
+namespace MVCnExt.Web.UI.Ext
+{
+    /// <summary>
+    /// Summary description for ExtMenuCheckItem.
+    /// </summary>
+    public class ExtMenuCheckItem : ExtMenuItem
+    {
+        #region Methods and Events...
+        #region GetScriptDescriptors
+        /// <summary>
+        /// When overridden in a derived class, returns client script component descriptors that describe the client component that should be created.
+        /// </summary>
+        /// <returns>
+        /// A collection of <see cref="T:System.Web.UI.ScriptDescriptor" /> objects that describe the client script components of a control.
+        /// </returns>
+        public override IList<ScriptDescriptor> GetScriptDescriptors()
+        {
+            // Runs the full ExtMenuItem pass first, then overrides Type and adds the
+            // check-specific keys.
+            IList<ScriptDescriptor> descriptors = base.GetScriptDescriptors();
+			
+			ScriptControlDescriptorBase instanceProperties = (ScriptControlDescriptorBase)descriptors[0];
+			instanceProperties.Type = "Ext.menu.CheckItem";
+
+            #region Properties
+
+            #region Checked
+            // Only an explicit true or false is written; null leaves the key absent.
+            if (Checked.HasValue)
+            {
+                // The key is emitted with a capital C, exactly as the property is named.
+                instanceProperties.AddPropertyBase("Checked", Checked.Value);
+            }
+            #endregion
+
+            #region group
+            // Null and empty group or groupClass are both skipped, so an empty string cannot be
+            // sent to clear a value.
+            if (!string.IsNullOrEmpty(group))
+            {
+                instanceProperties.AddPropertyBase("group", ToJsString(group));
+            }
+            #endregion
+
+            #region groupClass
+            if (!string.IsNullOrEmpty(groupClass))
+            {
+                instanceProperties.AddPropertyBase("groupClass", ToJsString(groupClass));
+            }
+            #endregion
+
+            #endregion
+            return descriptors;
+        }
+
+        /// <summary>
+        /// Quotes the value and escapes characters that could end the string or the script block;
+        /// null gives ''.
+        /// </summary>
+        private static string ToJsString(string value)
+        {
+            StringBuilder sb = new StringBuilder("'");
+            if (value != null)
+            {
+                foreach (char c in value)
+                {
+                    if (c == '\'' || c == '"' || c == '\\' || c < ' ' || c == '<' || c == '>' || c == '&' || c == '\u2028' || c == '\u2029')
+                        sb.AppendFormat("\\u{0:x4}", (int)c);
+                    else
+                        sb.Append(c);
+                }
+            }
+            return sb.Append('\'').ToString();
+        }
+        #endregion
+        #endregion
+
+        #region Properties...
+        #region checked
+        public bool? Checked { get; set; }
+        #endregion
+
+        #region group
+        public string group { get; set; }
+        #endregion
+
+        #region groupClass
+        /// <summary>
+        /// Gets or sets the state of the group class.
+        /// </summary>
+        /// <value>The state of the group class.</value>
+        public string groupClass { get; set; }
+        #endregion
+
+        #endregion
+
+    }
+}
