@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Web;
+using System.Web.Hosting;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MVCnExt.Web.UI.Ext.Tests
+{
+    /// <summary>
+    /// Renders pages of a site folder in-process under Mono's ASP.NET.
+    /// </summary>
+    public class PageHost : MarshalByRefObject
+    {
+        static readonly Lazy<PageHost> site = new Lazy<PageHost>(() => Create(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "site")));
+
+        public static PageHost Site { get { return site.Value; } }
+
+        /// <summary>
+        /// Copies this test assembly and the library into siteDir/bin and starts an application there.
+        /// </summary>
+        public static PageHost Create(string siteDir)
+        {
+            string bin = Path.Combine(siteDir, "bin");
+            Directory.CreateDirectory(bin);
+            foreach (string dll in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
+            {
+                File.Copy(dll, Path.Combine(bin, Path.GetFileName(dll)), true);
+            }
+            return (PageHost)ApplicationHost.CreateApplicationHost(typeof(PageHost), "/", siteDir);
+        }
+
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+
+        public string Get(string page, string query)
+        {
+            var w = new StringWriter();
+            HttpRuntime.ProcessRequest(new SimpleWorkerRequest(page, query, w));
+            return w.ToString();
+        }
+
+        public string Get(string page)
+        {
+            return Get(page, "");
+        }
+
+        /// <summary>
+        /// The startup script block that holds Ext.onReady.
+        /// </summary>
+        public static string StartupScript(string html)
+        {
+            foreach (Match m in Regex.Matches(html, @"<script type=""text/javascript"">\s*//<!\[CDATA\[(.*?)//\]\]>\s*</script>", RegexOptions.Singleline))
+            {
+                if (m.Groups[1].Value.Contains("Ext.onReady("))
+                {
+                    return m.Groups[1].Value;
+                }
+            }
+            throw new Xunit.Sdk.XunitException("No Ext.onReady block in:\n" + html);
+        }
+    }
+}
