@@ -72,7 +72,7 @@ namespace MVCnExt.Web.UI.Ext
         public string GetMenuItemScript()
         {
             ScriptControlDescriptorBase _baseDesc = (ScriptControlDescriptorBase)GetScriptDescriptors()[0];
-            ExtScriptControlDescriptor _plJs = new ExtScriptControlDescriptor("Ext.menu.ColorMenu", this.ID);
+            ExtScriptControlDescriptor _plJs = new ExtScriptControlDescriptor("Ext.menu.ColorMenu", string.IsNullOrEmpty(this.ID) ? "ctl00" : this.ID);
             _plJs.AddPropertyBase("text", string.Format("'{0}'", text));
             _plJs.AddPropertyBase("menu", _baseDesc.WriteScript(ScriptType.NewOnly));
 

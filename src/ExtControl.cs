@@ -135,7 +135,7 @@ namespace MVCnExt.Web.UI.Ext
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         [PersistenceMode(PersistenceMode.InnerProperty), NotifyParentProperty(true)]
-        private List<ClientEvent> ClientEvents { get { return _events; } }
+        public List<ClientEvent> ClientEvents { get { return _events; } }
         /// <summary>
         /// Falls back to the given name when no control with that ID is found in this naming
         /// container.

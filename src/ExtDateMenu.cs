@@ -123,7 +123,7 @@ namespace MVCnExt.Web.UI.Ext
 
             // A second descriptor wraps the menu: its text goes at the top level and the menu
             // itself goes under "menu" as a constructor call.
-            ExtScriptControlDescriptor des = new ExtScriptControlDescriptor("Ext.menu.DateMenu", this.ID);
+            ExtScriptControlDescriptor des = new ExtScriptControlDescriptor("Ext.menu.DateMenu", string.IsNullOrEmpty(this.ID) ? "ctl00" : this.ID);
             des.AddPropertyBase("text",ToJsString(this.text));
 			// NewOnly writes the inner descriptor as a new-expression, so the client gets an
 			// instantiated menu rather than a config.

@@ -24,7 +24,7 @@ namespace MVCnExt.Web.UI.Ext
             IList<ScriptDescriptor> scripts = base.GetScriptDescriptors();
             if (scripts.Count == 0)
             {
-                scripts.Add(new ExtScriptControlDescriptor("Ext.util.Observable", ClientID, ID));
+                scripts.Add(new ExtScriptControlDescriptor("Ext.util.Observable", string.IsNullOrEmpty(ClientID) ? "ctl00" : ClientID, ID));
             }
             ScriptControlDescriptorBase desc = (ScriptControlDescriptorBase)scripts[0];
 

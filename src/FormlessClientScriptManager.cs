@@ -27,11 +27,11 @@ namespace MVCnExt.Web.UI.Ext {
             ClientScriptManager csm = container.Page.ClientScript;
             Type t = csm.GetType();
             Type[] paramTypes = new Type[] { typeof(HtmlTextWriter) };
-            // These non-public ClientScriptManager methods are looked up by reflection, and they
-            // take only the writer.
-            MethodInfo h3m = t.GetMethod("RenderClientScriptBlocks", BindingFlags.NonPublic | BindingFlags.Instance, null, paramTypes, null);
-            MethodInfo h4m = t.GetMethod("RenderClientStartupScripts", BindingFlags.NonPublic | BindingFlags.Instance, null, paramTypes, null);
-            MethodInfo h5m = t.GetMethod("RenderArrayDeclares", BindingFlags.NonPublic | BindingFlags.Instance, null, paramTypes, null);
+            // These non-public ClientScriptManager methods are looked up by reflection, by .NET's
+            // names and then by Mono's, and they take only the writer.
+            MethodInfo h3m = t.GetMethod("RenderClientScriptBlocks", BindingFlags.NonPublic | BindingFlags.Instance, null, paramTypes, null) ?? t.GetMethod("WriteClientScriptBlocks", BindingFlags.NonPublic | BindingFlags.Instance, null, paramTypes, null);
+            MethodInfo h4m = t.GetMethod("RenderClientStartupScripts", BindingFlags.NonPublic | BindingFlags.Instance, null, paramTypes, null) ?? t.GetMethod("WriteStartupScriptBlocks", BindingFlags.NonPublic | BindingFlags.Instance, null, paramTypes, null);
+            MethodInfo h5m = t.GetMethod("RenderArrayDeclares", BindingFlags.NonPublic | BindingFlags.Instance, null, paramTypes, null) ?? t.GetMethod("WriteArrayDeclares", BindingFlags.NonPublic | BindingFlags.Instance, null, paramTypes, null);
             object[] objArr = { output };
 
             // The order is script blocks, then array declarations, then startup scripts.

@@ -73,7 +73,7 @@ namespace MVCnExt.Web.UI.Ext
 			ScriptManagerBase smb = page.Items[typeof(ScriptManagerBase)] as ScriptManagerBase;
 			if (smb == null)
 			{
-				System.Web.UI.ScriptManager sm = page.Items[typeof(System.Web.UI.ScriptManager)] as System.Web.UI.ScriptManager;
+				System.Web.UI.ScriptManager sm = System.Web.UI.ScriptManager.GetCurrent(page);
 				if (sm != null)
 				{
 					smb = new ScriptManagerWrapper(sm);
