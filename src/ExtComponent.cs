@@ -18,7 +18,7 @@ namespace MVCnExt.Web.UI.Ext
         public bool? autoShow { get; set; }
         public string cls { get; set; }
         public string ctCls { get; set; }
-        public Style disabledClass { get; set; }
+        public string disabledClass { get; set; }
         public hideMode? hideMode { get; set; }
         public bool? hideParent { get; set; }
         public string plugins { get; set; }
@@ -26,7 +26,7 @@ namespace MVCnExt.Web.UI.Ext
         public string stateEvents { get; set; }
         public string stateId { get; set; }
         public bool? stateful { get; set; }
-        public Style style { get; set; }
+        public string style { get; set; }
         public xtype? xtype { get; set; }
         #endregion
 
@@ -67,7 +67,7 @@ namespace MVCnExt.Web.UI.Ext
             return scripts;
         }
         /// <summary>
-        /// Null values are skipped. Strings and xtype values are quoted, for example cls "x-box"
+        /// Null values are skipped. Strings, xtype and hideMode values are quoted, for example cls "x-box"
         /// becomes 'x-box'. Other values are passed through as objects.
         /// </summary>
         public virtual void AddProperty(PropertyInfo property)
@@ -79,7 +79,7 @@ namespace MVCnExt.Web.UI.Ext
 
             object value = property.GetValue(this, null);
             if (value == null) return;
-            if (!(value is string) && !(value is xtype))
+            if (!(value is string) && !(value is xtype) && !(value is hideMode))
             {
                 desc.AddPropertyBase(property.Name, value);
                 return;

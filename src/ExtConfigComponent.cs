@@ -64,10 +64,10 @@ namespace MVCnExt.Web.UI.Ext
                 oPropertyValue = oPropertyInfo.GetValue(this, null);
                 if (oPropertyValue != null)
                 {
-                    // xtype values are written as quoted strings from the enum name, e.g. a member
-                    // panel becomes 'panel'. Unlike ExtComponent<T>, the enum is not passed as a
-                    // raw value.
-                    if (oPropertyValue is string || oPropertyValue is xtype)
+                    // xtype and hideMode values are written as quoted strings from the enum name,
+                    // e.g. a member panel becomes 'panel'. Unlike ExtComponent<T>, the enum is not
+                    // passed as a raw value.
+                    if (oPropertyValue is string || oPropertyValue is xtype || oPropertyValue is hideMode)
                     {
                         instanceProperties.AddPropertyBase(sProperty, ToJsString(oPropertyValue.ToString()));
                     }
@@ -133,7 +133,7 @@ namespace MVCnExt.Web.UI.Ext
         /// <summary>
         /// Allow the Component to specify an alternate disabled class. Only applies if the Component responds to enable/disable (defaults to "x-item-disabled").
         /// </summary>
-        public Style disabledClass { get; set; }
+        public string disabledClass { get; set; }
         #endregion
 
         #region hideMode
@@ -186,7 +186,7 @@ namespace MVCnExt.Web.UI.Ext
         /// <summary>
         /// A custom style specification to be applied to this component's Element.  Should be a valid argument to Ext.Element#applyStyles.
         /// </summary>
-        public Style style { get; set; }
+        public string style { get; set; }
         #endregion
 
         #region xtype

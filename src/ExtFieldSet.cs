@@ -131,6 +131,15 @@ namespace MVCnExt.Web.UI.Ext
 
             return descriptors;
         }
+
+        /// <summary>
+        /// The items' html templates are instantiated after the base children.
+        /// </summary>
+        protected override void CreateChildControls()
+        {
+            base.CreateChildControls();
+            InstantiateTemplate<ExtComponent>(items);
+        }
         #endregion
 
         /// <summary>
@@ -205,7 +214,7 @@ namespace MVCnExt.Web.UI.Ext
         /// A css class to apply to the x-form-items of fields. This property cascades to child containers.
         /// </summary>
         [Description("A css class to apply to the x-form-items of fields. This property cascades to child containers.")]
-        public bool? itemCls
+        public string itemCls
         {
             get;
             set;

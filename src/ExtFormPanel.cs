@@ -154,6 +154,15 @@ namespace MVCnExt.Web.UI.Ext
             return sb.Append('\'').ToString();
         }
         #endregion
+
+        /// <summary>
+        /// The items' html templates are instantiated after the base children.
+        /// </summary>
+        protected override void CreateChildControls()
+        {
+            base.CreateChildControls();
+            InstantiateTemplate<ExtComponent>(items);
+        }
         #endregion
 
         #region Properties...

@@ -291,7 +291,11 @@ namespace MVCnExt.Web.UI.Ext
                 "constrain",
                 "anchor",
                 "labelWidth",
-                "inputType"
+                "inputType",
+                "key",//KeyMap
+                "ctrl",
+                "shift",
+                "stopEvent"
             };
 
             // The lookup uses ExtItem rather than the runtime type, so a name only resolves if the
@@ -766,7 +770,7 @@ namespace MVCnExt.Web.UI.Ext
         public double? maxValue { get; set; }
         [DefaultValue("The minimum value for this field is {minValue}")]
         [Description("Error text to display if the minimum value validation fails (defaults to 'The minimum value for this field is {minValue}').")]
-        public Unit? minText { get; set; }
+        public string minText { get; set; }
         [DefaultValue(double.MinValue)]
         [Description("The minimum allowed value (defaults to Double.MinValue)")]
         public double? minValue { get; set; }
@@ -1033,7 +1037,7 @@ namespace MVCnExt.Web.UI.Ext
         public bool? ddAppendOnly { get; set; }
         [DefaultValue("")]
         [Description("The DD group this TreePanel belongs to")]
-        public bool? ddGroup { get; set; }
+        public string ddGroup { get; set; }
         [Description("True to enable body scrolling")]
         public bool? ddScroll { get; set; }
         [Description("True to enable drag and drop")]

@@ -105,6 +105,11 @@ namespace MVCnExt.Web.UI.Ext
             if (this.script != null && string.IsNullOrEmpty(this.script.text) == false)
             {
                 controlScript = new StringBuilder();
+                // After an assignment the script starts a statement of its own.
+                if (this.component.Count > 0 || this.xtype.Count > 0)
+                {
+                    controlScript.Append(";");
+                }
                 controlScript.Append(this.script.text);
                 descriptor.AddPropertyBase("zscript", controlScript);
             }

@@ -68,10 +68,9 @@ namespace MVCnExt.Web.UI.Ext
                 object _propVal = _prop.GetValue(this, null);
                 if (_propVal != null)
                 {
-                    // Only strings and region values are quoted. Region values are written by
-                    // their enum name. Any other type, including the align enum used by
-                    // buttonAlign, is passed to the descriptor unchanged.
-                    if (!(_propVal is String) && !(_propVal is region))
+                    // Only strings, region and align values are quoted. The enums are written by
+                    // their member name. Any other type is passed to the descriptor unchanged.
+                    if (!(_propVal is String) && !(_propVal is region) && !(_propVal is align))
                     {
                         _descriptor.AddPropertyBase(_clientProperties[i], _propVal);
                     }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Web;
@@ -62,6 +63,22 @@ namespace MVCnExt.Web.UI.Ext.Tests
                 }
             }
             throw new Xunit.Sdk.XunitException("No Ext.onReady block in:\n" + html);
+        }
+
+        /// <summary>
+        /// The startup script of a page of the test site, after checking that it parses (node --check).
+        /// </summary>
+        public static string Script(string page)
+        {
+            string script = StartupScript(Site.Get(page));
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".js");
+            File.WriteAllText(file, script);
+            var node = Process.Start(new ProcessStartInfo("node", "--check \"" + file + "\"") { UseShellExecute = false, RedirectStandardError = true });
+            string error = node.StandardError.ReadToEnd();
+            node.WaitForExit();
+            File.Delete(file);
+            Assert.True(node.ExitCode == 0, page + ": " + error + "\n" + script);
+            return script;
         }
     }
 }

@@ -1,0 +1,21 @@
+<%@ Page Language="C#" %>
+<html>
+<head runat="server"><title>Form panel</title></head>
+<body>
+<form runat="server">
+  <ext:ExtScriptManager ID="manager" runat="server" />
+  <ext:ExtFormPanel ID="form1" runat="server" title="Contact" renderTo="form1">
+    <items>
+      <ext:ExtTextField ID="firstName" runat="server" fieldLabel="First name" />
+      <ext:ExtFieldSet ID="address" runat="server" title="Address" itemCls="required">
+        <items>
+          <ext:ExtTextField ID="city" runat="server" fieldLabel="City" />
+          <ext:ExtPanel ID="fieldsetNote" runat="server"><html><p id="fieldsetHtml">Inside the fieldset</p></html></ext:ExtPanel>
+        </items>
+      </ext:ExtFieldSet>
+      <ext:ExtPanel ID="note" runat="server"><html><p id="noteHtml">Please fill in</p></html></ext:ExtPanel>
+    </items>
+  </ext:ExtFormPanel>
+</form>
+</body>
+</html>

@@ -1,0 +1,28 @@
+<%@ Page Language="C#" %>
+<script runat="server">
+    void Page_Load(object sender, EventArgs e)
+    {
+        outer.style = "margin: 4px";
+    }
+</script>
+<html>
+<head runat="server"><title>Panel layout</title></head>
+<body>
+<form runat="server">
+  <ext:ExtScriptManager ID="manager" runat="server" />
+  <ext:ExtPanel ID="outer" runat="server" title="Outer" layout="column" buttonAlign="center" hideMode="offsets" disabledClass="x-off" renderTo="outer">
+    <defaults>
+      <ext:ConfigItem name="bodyStyle" value="padding:5px" />
+    </defaults>
+    <html><p id="outerText">Outer content</p></html>
+    <items>
+      <ext:ExtPanel ID="middle" runat="server" title="Middle">
+        <items>
+          <ext:ExtPanel ID="inner" runat="server" title="Inner" />
+        </items>
+      </ext:ExtPanel>
+    </items>
+  </ext:ExtPanel>
+</form>
+</body>
+</html>
