@@ -80,7 +80,7 @@ namespace MVCnExt.Web.UI.Ext {
         Description("The maximum precision to display after the decimal separator (defaults to 2)."),
         DefaultValue(2),
         ]
-        public int decimalPrecision {
+        public int? decimalPrecision {
             get; set;
         }
 
@@ -114,7 +114,7 @@ namespace MVCnExt.Web.UI.Ext {
         Description("Error text to display if the minimum value validation fails (defaults to 'The minimum value for this field is {minValue}')."),
         DefaultValue("The minimum value for this field is {minValue}"),
         ]
-        public Unit? minText {
+        public string minText {
             get;
             set;
         }

@@ -42,8 +42,8 @@ namespace MVCnExt.Web.UI.Ext
             ScriptControlDescriptorBase desc = (ScriptControlDescriptorBase)descriptors[0];
             desc.Type = "Ext.form.Checkbox";
             // Each name must match a public property name exactly, because reflection lookup is
-            // case-sensitive. Each name is also used unchanged as the config key, so "Checked"
-            // goes out with a capital C.
+            // case-sensitive. Each name is also used unchanged as the config key, except
+            // "Checked", which goes out as the client's "checked".
             var strings = new string[] { "boxLabel", "Checked", "checkedCls", "focusCls", "inputValue", "mouseDownCls", "overCls"};
             var type = typeof(ExtCheckBox);
             foreach(var s in strings) {
@@ -60,7 +60,7 @@ namespace MVCnExt.Web.UI.Ext
                     if (!(obj is String)) {
                         // Non-string values, such as a boxed bool from Checked, are passed on as
                         // objects.
-                        desc.AddPropertyBase(s, obj);
+                        desc.AddPropertyBase(s == "Checked" ? "checked" : s, obj);
                     } else {
                         // Strings are wrapped in single quotes, so boxLabel = Agree is added as
                         // 'Agree'.

@@ -15,11 +15,10 @@ namespace MVCnExt.Web.UI.Ext
         #region Public Properties
         
         /// <summary>
-        /// altFormats is a non-nullable bool, so the loop below always sends it, as false unless it
-        /// is set.
+        /// Sent quoted when set; unset leaves the client default.
         /// </summary>
         [Description("Multiple date formats separated by \" | \" to try when parsing a user input value and it doesn't match the defined format ('MM/dd/yyyy|MM-dd-yy|MM-dd-yyyy|MM/dd|MM-dd|dd').")]
-        public bool altFormats
+        public string altFormats
         {
             get; set;
         }
@@ -89,7 +88,7 @@ namespace MVCnExt.Web.UI.Ext
         /// </summary>
         /// <value>Date</value>
         [Description("The maximum allowed date.")]
-        public DateTime maxDate
+        public DateTime? maxDate
         {
             get; set;
         }
@@ -109,7 +108,7 @@ namespace MVCnExt.Web.UI.Ext
         /// </summary>
         /// <value>Date</value>
         [Description("The minimum allowed date.")]
-        public DateTime minDate
+        public DateTime? minDate
         {
             get; set;
         }
@@ -262,8 +261,7 @@ namespace MVCnExt.Web.UI.Ext
                     // DateTime values are quoted like strings. string.Format uses the server's
                     // current culture, so the text of maxDate and minDate depends on that culture.
                     if (!(obj is String || obj is DateTime)) {
-                        // Non-string values, such as the altFormats bool, are passed on as
-                        // objects.
+                        // Non-string values are passed on as objects.
                         desc.AddPropertyBase(s, obj);
                     } else {
                         // disabledDays is a string too, so "[0,6]" is added as '[0,6]'.

@@ -70,13 +70,14 @@ namespace MVCnExt.Web.UI.Ext
                 }
                 // Null after the fallback means the key is left out entirely.
                 if (value != null) {
-                    if (!(value is String)) {
+                    if (!(value is String) || s == "regex" || s == "maskRe" || s == "validator") {
                         // Non-string values, such as bool?, int? for maxLength, or Unit for
-                        // growMin and growMax, are passed on as objects.
+                        // growMin and growMax, are passed on as objects. regex, maskRe and
+                        // validator are a RegExp and a function, so they go out as written.
                         desc.AddPropertyBase(s, value);
                     } else {
-                        // Every string is wrapped in single quotes, including regex, maskRe and
-                        // validator. For example, vtype = email is added as 'email'.
+                        // Every other string is wrapped in single quotes. For example, vtype =
+                        // email is added as 'email'.
                         desc.AddPropertyBase(s, string.Format("'{0}'", value));
                     }
                 }

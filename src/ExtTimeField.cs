@@ -45,9 +45,8 @@ namespace MVCnExt.Web.UI.Ext
                 {
                     throw new InvalidOperationException(String.Format("Property not found, 'ExtTimeField.{0}'", p));
                 }
-                // increment is an int, so it is always emitted. DefaultValue only informs
-                // designers and does not set it, so an unset increment writes "increment : 0", not
-                // 15.
+                // An unset increment is null and left out, so the client's default of 15 applies.
+                // DefaultValue only informs designers and does not set it.
                 object value = pInfo.GetValue(this, null);
                 if (value != null)
                 {
@@ -85,7 +84,7 @@ namespace MVCnExt.Web.UI.Ext
         /// </summary>
         [Description("The number of minutes between each time value in the list (defaults to 15)."),
         DefaultValue(15)]
-        public int increment { get; set; }
+        public int? increment { get; set; }
         /// <summary>
         /// The error text to display when the time is after maxValue (defaults to 'The time in this field must be equal to or before {0}').
         /// </summary>

@@ -40,7 +40,7 @@ namespace MVCnExt.Web.UI.Ext
             // Overwrites the type set by ExtTextField while keeping every property that
             // ExtTextField already added, including its DefaultValue fallbacks. Subclasses such as
             // ExtDateField overwrite the type again.
-            desc.Type = "Ext.form.Radio";
+            desc.Type = "Ext.form.TriggerField";
             // hideTrigger is a non-nullable bool, so it is never null and is always sent, as false
             // when it has not been set. An unset triggerClass is omitted.
             var strings = new string[] { "hideTrigger", "triggerClass" };
