@@ -58,9 +58,10 @@ namespace MVCnExt.Web.UI.Ext
                 }
                 var obj = property.GetValue(this, null);
                 if (obj != null) {
-                    if (!(obj is String)) {
+                    if (!(obj is String) || s == "handler" || s == "toggleHandler" || s == "scope") {
                         // Non-string values are passed on as objects. This covers the bool? flags,
-                        // tabIndex, and minWidth as a Unit.
+                        // tabIndex, and minWidth as a Unit. The function settings and scope are
+                        // written as given.
                         desc.AddPropertyBase(s, obj);
                     } else {
                         desc.AddPropertyBase(s, string.Format("'{0}'", obj));
@@ -83,10 +84,9 @@ namespace MVCnExt.Web.UI.Ext
         #region Properties
 
         /// <summary>
-        /// allowDepress is a non-nullable bool, so it is always sent, as false when it has not been
-        /// set.
+        /// Sent when set; unset leaves the client default.
         /// </summary>
-        public bool allowDepress
+        public bool? allowDepress
         {
             get; set;
         }

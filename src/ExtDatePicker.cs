@@ -64,9 +64,14 @@ namespace MVCnExt.Web.UI.Ext
 
                 if (value != null)
                 {
-                    // bool?, DateTime? and int? values go through unquoted. Strings are wrapped in
-                    // single quotes.
-                    if (value is string == false)
+                    // A DateTime becomes a client Date; bool? and int? values go through unquoted.
+                    // Strings are wrapped in single quotes.
+                    if (value is DateTime)
+                    {
+                        DateTime date = (DateTime)value;
+                        descriptor.AddPropertyBase(configOption, string.Format("new Date({0}, {1}, {2})", date.Year, date.Month - 1, date.Day));
+                    }
+                    else if (value is string == false)
                     {
                         descriptor.AddPropertyBase(configOption, value);
                     }

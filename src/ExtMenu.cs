@@ -66,9 +66,8 @@ namespace MVCnExt.Web.UI.Ext
                 object _propVal = _prop.GetValue(this, null);
                 if (_propVal != null)
                 {
-                    // Only strings are quoted. The shadow enum value is passed to the descriptor
-                    // unchanged.
-                    if (!(_propVal is String))
+                    // Strings and the shadow enum, by its member name, are quoted.
+                    if (!(_propVal is String) && !(_propVal is shadow))
                     {
                         _descriptor.AddPropertyBase(_clientProperties[i], _propVal);
                     }

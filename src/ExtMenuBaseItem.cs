@@ -48,13 +48,13 @@ namespace MVCnExt.Web.UI.Ext
 
                 //get value
                 propertyValue = property.GetValue(this, null);
-                // Null values are skipped. Strings, including handler and scope, are wrapped in
-                // single quotes, while a hideDelay of 50 goes out as the number 50.
+                // Null values are skipped. Strings are wrapped in single quotes, except handler and
+                // scope, while a hideDelay of 50 goes out as the number 50.
                 if (propertyValue != null)
                 {
 
                     //function attributes should not be quoted
-                    if (!(propertyValue is string))
+                    if (!(propertyValue is string) || propertyName == "handler" || propertyName == "scope")
                     {
                         _descriptor.AddPropertyBase(propertyName, propertyValue);
                     }

@@ -32,8 +32,9 @@ namespace MVCnExt.Web.UI.Ext
             // Only an explicit true or false is written; null leaves the key absent.
             if (Checked.HasValue)
             {
-                // The key is emitted with a capital C, exactly as the property is named.
-                instanceProperties.AddPropertyBase("Checked", Checked.Value);
+                // The client's key is lower-case; the property is spelled Checked because checked
+                // is a C# keyword.
+                instanceProperties.AddPropertyBase("checked", Checked.Value);
             }
             #endregion
 

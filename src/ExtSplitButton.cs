@@ -41,8 +41,8 @@ namespace MVCnExt.Web.UI.Ext
             // Null or empty values are skipped. This is stricter than the reflection loop in
             // ExtButton, which sends an empty string as ''.
             if (!string.IsNullOrEmpty(arrowHandler)) {
-                // The handler name is quoted like the other strings, so onArrow becomes 'onArrow'.
-                desc.AddPropertyBase("arrowHandler", string.Format("'{0}'", arrowHandler));
+                // The handler is written as given, a function name or a function.
+                desc.AddPropertyBase("arrowHandler", arrowHandler);
             }
             if (!string.IsNullOrEmpty(arrowTooltip)) {
                 desc.AddPropertyBase("arrowTooltip", string.Format("'{0}'", arrowTooltip));
