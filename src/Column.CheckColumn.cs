@@ -36,15 +36,15 @@ namespace MVCnExt.Web.UI.Ext
             _descriptor.Type = "Ext.form.Checkbox";
 
             string[] _clientProperties = { "boxLabel", "checked", "fieldLabel", "name" };
-            // Each name must exist as a public property of ExtPanel, or InvalidOperationException
-            // is thrown.
-            Type _panelType = typeof(ExtPanel);
+            // Each name must exist as a public property of ExtCheckColumn, or
+            // InvalidOperationException is thrown.
+            Type _panelType = typeof(ExtCheckColumn);
             for (int i = 0; i < _clientProperties.Length; i++)
             {
                 PropertyInfo _prop = _panelType.GetProperty(_clientProperties[i]);
                 if (_prop == null)
                 {
-                    throw new InvalidOperationException(string.Format("Property not found, 'ExtJsPanel.{0}'", _clientProperties[i]));
+                    throw new InvalidOperationException(string.Format("Property not found, 'ExtCheckColumn.{0}'", _clientProperties[i]));
                 }
 
                 object _propVal = _prop.GetValue(this, null);
@@ -72,6 +72,18 @@ namespace MVCnExt.Web.UI.Ext
             get;
             set;
         }
+
+        public string boxLabel
+        { get; set; }
+
+        public bool? @checked
+        { get; set; }
+
+        public string fieldLabel
+        { get; set; }
+
+        public string name
+        { get; set; }
 
     }
 }

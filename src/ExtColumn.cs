@@ -79,7 +79,7 @@ namespace MVCnExt.Web.UI.Ext
             _descriptor.Type = " ";
 
             // Add properties
-            string[] _clientProperties = { "css", "dataIndex", "isfixed", "header", "hidden", "hideable", "menuDisabled", "groupable", "resizable", "sortable", "tooltip", "width" };
+            string[] _clientProperties = { "css", "dataIndex", "isfixed", "header", "hidden", "hideable", "menuDisabled", "groupable", "resizable", "sortable", "tooltip", "width", "columnID" };
             // Names are resolved against ExtColumn and its base types. A property that exists only
             // on a subclass is not found here.
             Type _type = typeof(ExtColumn);
@@ -92,6 +92,8 @@ namespace MVCnExt.Web.UI.Ext
                 }
 
                 object _propVal = _prop.GetValue(this, null);
+                // isfixed and columnID are the client's fixed (a C# keyword) and id.
+                string _key = _clientProperties[i] == "isfixed" ? "fixed" : _clientProperties[i] == "columnID" ? "id" : _clientProperties[i];
                 // An unset bool? or Unit? boxes to null and is skipped entirely.
                 if (_propVal != null)
                 {
@@ -100,11 +102,11 @@ namespace MVCnExt.Web.UI.Ext
                     // 'Name', while hidden true is passed as a bool.
                     if (!(_propVal is String))
                     {
-                        _descriptor.AddPropertyBase(_clientProperties[i], _propVal);
+                        _descriptor.AddPropertyBase(_key, _propVal);
                     }
                     else
                     {
-                        _descriptor.AddPropertyBase(_clientProperties[i], string.Format("'{0}'", _propVal));
+                        _descriptor.AddPropertyBase(_key, string.Format("'{0}'", _propVal));
                     }
                 }
             }

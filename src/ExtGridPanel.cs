@@ -87,8 +87,6 @@ namespace MVCnExt.Web.UI.Ext
             // ============================================
             if (cm != null)
             {
-                // cm has a setter and stays null until markup sets it, unlike view and store,
-                // which are always initialized.
                 if (cm.Count > 0)
                 {
                     // Columns are written as config objects inside one array, for example new
@@ -153,6 +151,12 @@ namespace MVCnExt.Web.UI.Ext
                 desc.AddPropertyBase("store", sb);
             }
 
+            // simpleStore is written under the same "store" key, as ExtComboBox does.
+            if (simpleStore != null)
+            {
+                desc.AddPropertyBase("store", ((ExtScriptControlDescriptor)simpleStore.GetScriptDescriptors()[0]).WriteScript(ScriptType.NewOnly));
+            }
+
             return scripts;         
         }
         #region Store store
@@ -187,24 +191,26 @@ namespace MVCnExt.Web.UI.Ext
 
         #region Column 
         /// <summary>
-        /// Settable, and null unless markup supplies columns.
+        /// Getter-only and initialized at construction; markup adds the columns.
         /// </summary>
         [PersistenceMode(PersistenceMode.InnerProperty)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         [TemplateInstance(TemplateInstance.Single)]
         [TemplateContainer(typeof(ExtContainer))]
-        public List<ExtColumn> cm { get; set; }
+        public List<ExtColumn> cm { get { return _cm; } }
+        private List<ExtColumn> _cm = new List<ExtColumn>();
         #endregion
 
         #region Selection 
         /// <summary>
-        /// Settable, and null unless markup supplies a selection model.
+        /// Getter-only and initialized at construction; markup adds the selection model.
         /// </summary>
         [PersistenceMode(PersistenceMode.InnerProperty)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         [TemplateInstance(TemplateInstance.Single)]
         [TemplateContainer(typeof(ExtContainer))]
-        public List<ExtRowSelectionModel> selModel { get; set; }
+        public List<ExtRowSelectionModel> selModel { get { return _selModel; } }
+        private List<ExtRowSelectionModel> _selModel = new List<ExtRowSelectionModel>();
         #endregion
         
         #region Properties - ExtGridPanel 

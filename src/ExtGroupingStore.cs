@@ -77,7 +77,7 @@ namespace MVCnExt.Web.UI.Ext
 
             // This data property hides ExtStore.data. The base call reads the hidden one and this
             // block reads this one, so each can add its own data entry.
-            if (this.data != null && !String.IsNullOrEmpty(this.data.Description.ToString()))
+            if (this.data != null && !String.IsNullOrEmpty(this.data.Description))
             {
                 descriptor.AddPropertyBase("data", this.data.Description.ToString().Trim().Replace(Environment.NewLine, ""));
             }

@@ -36,11 +36,10 @@ namespace MVCnExt.Web.UI.Ext
             ScriptControlDescriptorBase descriptor = (ScriptControlDescriptorBase)list[0];
             descriptor.Type = "Ext.grid.GroupingView";
 
-            // Lists the public property names to copy onto the client config; it is empty here, so
-            // the loop adds nothing.
+            // Lists the public property names to copy onto the client config.
             string[] names = new string[]
             {
-               
+                "groupTextTpl"
             };
 
             Type thisType = typeof(ExtGroupingView);

@@ -75,10 +75,10 @@ namespace MVCnExt.Web.UI.Ext
                 // Unset nullable properties are left out of the configuration entirely.
                 if (value != null)
                 {
-                    // Non-string values such as timeout and method are passed as objects. Strings
-                    // are wrapped in single quotes, so url "/data.ashx" is emitted as
+                    // Non-string values such as timeout are passed as objects. Strings and the
+                    // method enum are wrapped in single quotes, so url "/data.ashx" is emitted as
                     // '/data.ashx'.
-                    if (!(value is string))
+                    if (!(value is string) && !(value is httpMethod))
                     {
 
                         descriptor.AddPropertyBase(name, value);

@@ -54,9 +54,13 @@ namespace MVCnExt.Web.UI.Ext
                 // other properties are written only when set.
                 if (value != null)
                 {
-                    // Boxed sortType and sortDirection values are not recordType, so they take the
-                    // plain-object branch.
-                    if (!(value is string) && !(value is recordType))
+                    // sortType goes out by its client function name ('asFloat'), sortDir quoted as
+                    // it is ('DESC').
+                    if (value is sortType)
+                    {
+                        descriptor.AddPropertyBase(name, String.Format("'{0}'", value.ToExtString()));
+                    }
+                    else if (!(value is string) && !(value is recordType) && !(value is sortDirection))
                     {
                         descriptor.AddPropertyBase(name, value);
                     }

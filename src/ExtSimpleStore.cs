@@ -65,7 +65,7 @@ namespace MVCnExt.Web.UI.Ext
             // Data is written only when its Description text is non-empty. Trim plus removal of
             // Environment.NewLine flattens multi-line markup to one line; a lone "\n" that differs
             // from Environment.NewLine stays in place.
-            if (this.data != null && !string.IsNullOrEmpty(this.data.Description.ToString()))
+            if (this.data != null && !string.IsNullOrEmpty(this.data.Description))
             {
                 descriptor.AddPropertyBase("data", this.data.Description.ToString().Trim().Replace(Environment.NewLine, ""));
             }

@@ -223,7 +223,7 @@ namespace MVCnExt.Web.UI.Ext
             // Inline data is sent only when its text is not empty. It is passed as raw script, not
             // quoted. Trim and the NewLine removal put it on one line, so "\r\n[[1,'a']]\r\n"
             // becomes [[1,'a']].
-            if (this.data != null && !String.IsNullOrEmpty(this.data.Description.ToString()))
+            if (this.data != null && !String.IsNullOrEmpty(this.data.Description))
             {
                 descriptor.AddPropertyBase("data", this.data.Description.ToString().Trim().Replace(Environment.NewLine, ""));
             }

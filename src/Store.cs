@@ -16,6 +16,8 @@ namespace MVCnExt.Web.UI.Ext
 	{
 		private List<ScriptReference> _references = new List<ScriptReference>();
 		private List<SortInfo> _sortInfo = new List<SortInfo>();
+		private List<ExtProxy> _proxy = new List<ExtProxy>();
+		private List<ExtReader> _reader = new List<ExtReader>();
 
 		/// <summary>
 		/// The Proxy object which provides access to a data object.
@@ -25,7 +27,7 @@ namespace MVCnExt.Web.UI.Ext
 		[PersistenceMode(PersistenceMode.InnerProperty)]
         [DesignerSerializationVisibility(System.ComponentModel.DesignerSerializationVisibility.Content)]
 		public List<ExtProxy> proxy
-		{ get; set; }
+		{ get { return _proxy; } }
 		
 		/// <summary>
 		/// The ExtReader object which processes the data object and returns an Array of Ext.data.Record objects which are cached keyed by their id property.
@@ -36,7 +38,7 @@ namespace MVCnExt.Web.UI.Ext
 		[TemplateContainer(typeof(ExtContainer))]
 		[TemplateInstance(TemplateInstance.Single)]
 		public List<ExtReader> reader
-		{ get; set; }
+		{ get { return _reader; } }
 
 		/// <summary>
 		/// An object which determines the Store sorting information.
