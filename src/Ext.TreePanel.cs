@@ -18,6 +18,8 @@ namespace MVCnExt.Web.UI.Ext {
     public class ExtTreePanel : ExtComponent {
 
         List<ScriptReference> _references = new List<ScriptReference>();
+        List<ExtTreeNode> _root = new List<ExtTreeNode>();
+        List<ExtTreeLoader> _loader = new List<ExtTreeLoader>();
 
 
         public override List<ScriptReference> GetScriptReferences() {
@@ -66,7 +68,7 @@ namespace MVCnExt.Web.UI.Ext {
             }
 
             { //root
-                if (root != null) {
+                if (root != null && root.Count != 0) {
                     StringBuilder e = new StringBuilder(@"");
                     for (int j = 0; j < root.Count; j++) {
                         if (j != 0) {
@@ -85,7 +87,7 @@ namespace MVCnExt.Web.UI.Ext {
             }
 
             { //loader
-                if (loader != null) {
+                if (loader != null && loader.Count != 0) {
                     StringBuilder lb = new StringBuilder(@"");
                     for (int k = 0; k < loader.Count; k++) {
                         if (k != 0) {
@@ -114,8 +116,7 @@ namespace MVCnExt.Web.UI.Ext {
         [TemplateContainer(typeof(ExtTreeNode))]
         [TemplateInstance(TemplateInstance.Single)]
         public List<ExtTreeNode> root {
-            get;
-            set;
+            get { return _root; }
         }
 
         [PersistenceMode(PersistenceMode.InnerProperty)]
@@ -126,8 +127,7 @@ namespace MVCnExt.Web.UI.Ext {
         Description("The loader for the tree."),
         ]
         public List<ExtTreeLoader> loader {
-            get;
-            set;
+            get { return _loader; }
         }
 
         public bool? autoScroll {
@@ -135,7 +135,7 @@ namespace MVCnExt.Web.UI.Ext {
             set;
         }
 
-        public bool border {
+        public bool? border {
             get;
             set;
         }
@@ -144,7 +144,7 @@ namespace MVCnExt.Web.UI.Ext {
         DefaultValue(true),
         Description("true to enable animated expand/collapse (defaults to the value of Ext.enableFx)"),
         ]
-        public bool animate {
+        public bool? animate {
             get;
             set;
         }
@@ -169,7 +169,7 @@ namespace MVCnExt.Web.UI.Ext {
         DefaultValue(""),
         Description("The DD group this TreePanel belongs to"),
         ]
-        public bool? ddGroup {
+        public string ddGroup {
             get;
             set;
         }
@@ -228,7 +228,7 @@ namespace MVCnExt.Web.UI.Ext {
         Description("False to disable tree lines (defaults to true)"),
         DefaultValue(true),
         ]
-        public bool lines {
+        public bool? lines {
             get;
             set;
         }
@@ -246,7 +246,7 @@ namespace MVCnExt.Web.UI.Ext {
         Description("false to hide the root node (defaults to true)"),
         DefaultValue(true),
         ]
-        public bool rootVisible {
+        public bool? rootVisible {
             get;
             set;
         }

@@ -22,6 +22,9 @@ namespace MVCnExt.Web.UI.Ext
         private List<ExtItem> _keys = new List<ExtItem>();
         private List<ScriptReference> _references = new List<ScriptReference>();
         private List<ConfigItem> _tbar = new List<ConfigItem>();
+        private List<ExtTreeNode> _children = new List<ExtTreeNode>();
+        private List<ExtTreeNode> _root = new List<ExtTreeNode>();
+        private List<ExtTreeLoader> _loader = new List<ExtTreeLoader>();
         private string _shadow;
         private object _activeItem;
 
@@ -321,7 +324,8 @@ namespace MVCnExt.Web.UI.Ext
                     // enum. A boxed nullable with a value arrives here as its underlying type.
                     if (!(value is string) && !(value is region) && !(value is xtype) && !(value is DataLoadMode) && !(value is TriggerAction) && !(value is InputType) && !(value is align))
                     {
-                        descriptor.AddPropertyBase(itemName, value);
+                        // Checked goes out as the client's "checked" (checked is a C# keyword).
+                        descriptor.AddPropertyBase(itemName == "Checked" ? "checked" : itemName, value);
                     }
                     else if (value is DataLoadMode || value is TriggerAction)
                     {
@@ -403,7 +407,7 @@ namespace MVCnExt.Web.UI.Ext
             }
             // No brackets are added around the nodes. With one node the result is a single config
             // object; with more, the entries are joined by commas with no enclosing array.
-            if (root != null)
+            if (root != null && root.Count > 0)
             {
                 //root node
                 StringBuilder sb = new StringBuilder(@"");
@@ -422,7 +426,7 @@ namespace MVCnExt.Web.UI.Ext
             }
             // Written the same way as root, as bare comma-joined configs with no enclosing
             // brackets.
-            if (loader != null)
+            if (loader != null && loader.Count > 0)
             {
                 //loader node
                 StringBuilder sb = new StringBuilder(@"");
@@ -948,7 +952,7 @@ namespace MVCnExt.Web.UI.Ext
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         [TemplateInstance(TemplateInstance.Single)]
         [Description("The childrens of the tree.")]
-        public List<ExtTreeNode> children { get; set; }
+        public List<ExtTreeNode> children { get { return _children; } }
         [Description("Identifier value.")]
         public override string id { get; set; }
         [DefaultValue(false)]
@@ -1018,14 +1022,14 @@ namespace MVCnExt.Web.UI.Ext
         [PersistenceMode(PersistenceMode.InnerProperty)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         [Description("The root node for the tree.")]
-        public List<ExtTreeNode> root { get; set; }
+        public List<ExtTreeNode> root { get { return _root; } }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         [TemplateInstance(TemplateInstance.Single)]
         [TemplateContainer(typeof(ExtTreeLoader))]
         [PersistenceMode(PersistenceMode.InnerProperty)]
         [Description("The loader for the tree.")]
-        public List<ExtTreeLoader> loader { get; set; }
+        public List<ExtTreeLoader> loader { get { return _loader; } }
         public bool? autoScroll { get; set; }
         public bool? border { get; set; }
         [DefaultValue(true)]

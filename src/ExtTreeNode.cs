@@ -87,7 +87,8 @@ namespace MVCnExt.Web.UI.Ext
 					}
                     else
                     {
-                        instanceProperties.AddPropertyBase(sProperty, oPropertyValue);
+                        // Checked goes out as the client's "checked" (checked is a C# keyword).
+                        instanceProperties.AddPropertyBase(sProperty == "Checked" ? "checked" : sProperty, oPropertyValue);
                     }					
 				}
 			}
@@ -158,7 +159,8 @@ namespace MVCnExt.Web.UI.Ext
 		[TemplateInstance(TemplateInstance.Single)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TemplateContainer(typeof(ExtContainer))]
-		public List<ExtTreeNode> children { get; set; }
+		public List<ExtTreeNode> children { get { return _children; } }
+		private List<ExtTreeNode> _children = new List<ExtTreeNode>();
 
         /// <summary>
         /// Gets or sets the id.

@@ -55,7 +55,8 @@ namespace MVCnExt.Web.UI.Ext
 				// Null means not set, so the property is left out and the client default applies.
 				if (oPropertyValue != null)
 				{
-					if (oPropertyValue is string)
+					// sortType is a casting function, written as given.
+					if (oPropertyValue is string && sProperty != "sortType")
 					{
 						instanceProperties.AddPropertyBase(sProperty, ToJsString((string)oPropertyValue));
 					}
