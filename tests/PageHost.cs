@@ -17,7 +17,11 @@ namespace MVCnExt.Web.UI.Ext.Tests
     {
         static readonly Lazy<PageHost> site = new Lazy<PageHost>(() => Create(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "site")));
 
+        static readonly Lazy<PageHost> example = new Lazy<PageHost>(() => Create(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "example")));
+
         public static PageHost Site { get { return site.Value; } }
+
+        public static PageHost Example { get { return example.Value; } }
 
         /// <summary>
         /// Copies this test assembly and the library into siteDir/bin and starts an application there.
@@ -66,11 +70,12 @@ namespace MVCnExt.Web.UI.Ext.Tests
         }
 
         /// <summary>
-        /// The startup script of a page of the test site, after checking that it parses (node --check).
+        /// The startup script of a page (of the test site unless another host is given), after
+        /// checking that it parses (node --check).
         /// </summary>
-        public static string Script(string page)
+        public static string Script(string page, PageHost host = null)
         {
-            string script = StartupScript(Site.Get(page));
+            string script = StartupScript((host ?? Site).Get(page));
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".js");
             File.WriteAllText(file, script);
             var node = Process.Start(new ProcessStartInfo("node", "--check \"" + file + "\"") { UseShellExecute = false, RedirectStandardError = true });

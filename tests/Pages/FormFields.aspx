@@ -13,7 +13,7 @@
 <body>
 <form runat="server">
   <ext:ExtScriptManager ID="manager" runat="server" />
-  <ext:ExtFormPanel ID="order" runat="server" title="Order">
+  <ext:ExtFormPanel ID="order" runat="server">
     <items>
       <ext:ExtTextField ID="code" runat="server" fieldLabel="Code" regex="/^[A-Z]{3}$/" />
       <ext:ExtNumberField ID="count" runat="server" fieldLabel="Count" minValue="1" />

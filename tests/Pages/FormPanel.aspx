@@ -4,7 +4,7 @@
 <body>
 <form runat="server">
   <ext:ExtScriptManager ID="manager" runat="server" />
-  <ext:ExtFormPanel ID="form1" runat="server" title="Contact" renderTo="form1">
+  <ext:ExtFormPanel ID="form1" runat="server" renderTo="form1">
     <items>
       <ext:ExtTextField ID="firstName" runat="server" fieldLabel="First name" />
       <ext:ExtFieldSet ID="address" runat="server" title="Address" itemCls="required">
