@@ -67,8 +67,8 @@ namespace MVCnExt.Web.UI.Ext
             return scripts;
         }
         /// <summary>
-        /// Null values are skipped. Strings, xtype and hideMode values are quoted, for example cls "x-box"
-        /// becomes 'x-box'. Other values are passed through as objects.
+        /// Null values are skipped. Strings, xtype and hideMode values are quoted, for example cls
+        /// "x-box" becomes 'x-box'. Other values are passed through as objects.
         /// </summary>
         public virtual void AddProperty(PropertyInfo property)
         {
