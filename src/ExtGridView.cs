@@ -60,10 +60,7 @@ namespace MVCnExt.Web.UI.Ext
 
                 //get value
                 propertyValue = property.GetValue(this, null);
-                // Only nullable and reference-typed properties can be skipped here.
-                // cellSelectorDepth, rowSelectorDepth and scrollOffset are plain value types, so
-                // they are always written. DefaultValue does not assign them, so an unset
-                // rowSelectorDepth goes out as 0, not 10.
+                // Unset values are null and left out, so the client defaults apply.
                 if (propertyValue != null)
                 {
 
@@ -74,8 +71,7 @@ namespace MVCnExt.Web.UI.Ext
                     }
                     else
                     {
-                        // Strings are single-quoted, including autoFill and deferEmptyText, so
-                        // "true" becomes 'true'. bool?, numeric and Unit? values go out raw.
+                        // Strings are single-quoted. bool?, numeric and Unit? values go out raw.
                         _descriptor.AddPropertyBase(propertyName, String.Format("'{0}'", propertyValue));
                     }
 
@@ -91,7 +87,7 @@ namespace MVCnExt.Web.UI.Ext
         /// True to auto expand the columns to fit the grid when the grid is created.
         /// </summary>
         [Description("True to auto expand the columns to fit the grid when the grid is created.")]
-        public string autoFill { get; set; }
+        public bool? autoFill { get; set; }
 
         public string groupTextTpl { get; set; }
 
@@ -112,14 +108,14 @@ namespace MVCnExt.Web.UI.Ext
         /// The number of levels to search for cells in event delegation (defaults to 4)
         /// </summary>
         [Description("The number of levels to search for cells in event delegation (defaults to 4)")]
-        public short cellSelectorDepth { get; set; }
+        public short? cellSelectorDepth { get; set; }
 
         /// <summary>
         /// True to defer emptyText being applied until the store's first load
         /// </summary>
         [DefaultValue(true)]
         [Description("True to defer emptyText being applied until the store's first load")]
-        public string deferEmptyText { get; set; }
+        public bool? deferEmptyText { get; set; }
 
         /// <summary>
         /// Default text to display in the grid body when no rows are available (defaults to '').
@@ -150,14 +146,14 @@ namespace MVCnExt.Web.UI.Ext
         /// </summary>
         [Description("The number of levels to search for rows in event delegation (defaults to 10)")]
         [DefaultValue(10)]
-        public int rowSelectorDepth { get; set; }
+        public int? rowSelectorDepth { get; set; }
 
         /// <summary>
         /// The amount of space to reserve for the scrollbar (defaults to 19 pixels)
         /// </summary>
         [Description("The amount of space to reserve for the scrollbar (defaults to 19 pixels)")]
         [DefaultValue(19)]
-        public int scrollOffset { get; set; }
+        public int? scrollOffset { get; set; }
 
         /// <summary>
         /// The text displayed in the "Sort Ascending" menu item

@@ -322,7 +322,8 @@ namespace MVCnExt.Web.UI.Ext
                     // Values that are not strings and not one of the listed enums are passed on as
                     // they are, for example bool?, int?, double?, DateTime?, Unit? and the shadow
                     // enum. A boxed nullable with a value arrives here as its underlying type.
-                    if (!(value is string) && !(value is region) && !(value is xtype) && !(value is DataLoadMode) && !(value is TriggerAction) && !(value is InputType) && !(value is align))
+                    // toggleHandler is script, a function name or a function, and is written as given.
+                    if (itemName == "toggleHandler" || !(value is string) && !(value is region) && !(value is xtype) && !(value is DataLoadMode) && !(value is TriggerAction) && !(value is InputType) && !(value is align))
                     {
                         // Checked goes out as the client's "checked" (checked is a C# keyword).
                         descriptor.AddPropertyBase(itemName == "Checked" ? "checked" : itemName, value);
@@ -524,7 +525,8 @@ namespace MVCnExt.Web.UI.Ext
             }
             if (!string.IsNullOrEmpty(arrowHandler))
             {
-                descriptor.AddPropertyBase("arrowHandler", string.Format("'{0}'", arrowHandler));
+                // The handler is written as given, a function name or a function.
+                descriptor.AddPropertyBase("arrowHandler", arrowHandler);
             }
             if (!string.IsNullOrEmpty(arrowTooltip))
             {

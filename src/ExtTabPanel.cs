@@ -56,9 +56,7 @@ namespace MVCnExt.Web.UI.Ext
                     throw new InvalidOperationException(String.Format("Property not found, 'ExtJsTabPanel.{0}'", p));
                 }
                 object value = pInfo.GetValue(this, null);
-                // Only the nullable bools can be skipped here. minTabWidth, tabWidth and
-                // deferredRender are value types, so they are always emitted; an unset minTabWidth
-                // gives "minTabWidth : 0".
+                // Unset values are null and left out, so the client defaults apply.
                 if (value != null)
                 {
                     if (!(value is string))
@@ -115,13 +113,13 @@ namespace MVCnExt.Web.UI.Ext
             }
         }
 
-        public int minTabWidth { get; set; }
+        public int? minTabWidth { get; set; }
 
-        public int tabWidth { get; set; }
+        public int? tabWidth { get; set; }
 
         public string activeTab { get; set; }
 
-        public bool deferredRender { get; set; }
+        public bool? deferredRender { get; set; }
 
         public bool? resizeTabs { get; set; }
 

@@ -38,8 +38,8 @@ namespace MVCnExt.Web.UI.Ext.Tests
             string script = PageHost.Script("Grouping.aspx");
             Assert.Contains("store : new Ext.data.GroupingStore ({data : [['3m Co', 'Manufacturing'], ['Alcoa Inc', 'Manufacturing']],groupField : 'industry',", script);
             Assert.Contains("sortInfo : {field: 'company', direction: 'ASC'},", script);
-            Assert.Contains("view : new Ext.grid.GroupingView ({", script);
-            Assert.Contains("groupTextTpl : '{text} ({[values.rs.length]} items)',", script);
+            // autoFill is a bool; unset depths and scrollOffset are left out.
+            Assert.Contains("view : new Ext.grid.GroupingView ({autoFill : false,groupTextTpl : '{text} ({[values.rs.length]} items)'})});", script);
         }
 
         [Fact]

@@ -26,10 +26,10 @@ namespace MVCnExt.Web.UI.Ext.Tests
         public void ViewportWithBorderRegionsAndTabs()
         {
             string script = PageHost.Script("Viewport.aspx");
-            Assert.Contains("var view = new Ext.Viewport ({id : 'view',items : [new Ext.Panel ({id : 'north',region : 'north',title : 'North'}),new Ext.Panel ({collapsible : true,id : 'west',region : 'west',split : true,title : 'West'}),new Ext.TabPanel ({activeTab : 'tab1',", script);
+            Assert.Contains("var view = new Ext.Viewport ({id : 'view',items : [new Ext.Panel ({id : 'north',region : 'north',title : 'North'}),new Ext.Panel ({collapsible : true,id : 'west',region : 'west',split : true,title : 'West'}),new Ext.TabPanel ({activeTab : 'tab1',id : 'tabs',items : [", script);
             Assert.Contains("items : [new Ext.Panel ({id : 'tab1',title : 'First tab'}),new Ext.Panel ({id : 'tab2',title : 'Second tab'})],", script);
-            Assert.Contains("region : 'center',", script);
-            Assert.Contains("layout : 'border'});", script);
+            // Unset tab widths and deferredRender are left out.
+            Assert.Contains("region : 'center',resizeTabs : true})],layout : 'border'});", script);
         }
 
         [Fact]
@@ -63,7 +63,7 @@ namespace MVCnExt.Web.UI.Ext.Tests
         {
             string script = PageHost.Script("Json.aspx");
             Assert.Contains("var parts = function () {new Ext.Panel ({id : 'jsonPanel',title : 'Made by JSON'}),new Ext.Button ({", script);
-            Assert.Contains("var configs = {ddGroup : 'org',disabledClass : 'x-off',hideMode : 'offsets',keys : [{ctrl : true,key : 's',shift : false,stopEvent : true}],minText : 'Too small',style : 'color: red',title : 'Config'};configs.title = 'x';", script);
+            Assert.Contains("var configs = {buttons : [{text : 'Bold',toggleHandler : onBold},{arrowHandler : onMore,text : 'More'}],ddGroup : 'org',disabledClass : 'x-off',hideMode : 'offsets',keys : [{ctrl : true,key : 's',shift : false,stopEvent : true}],minText : 'Too small',style : 'color: red',title : 'Config'};configs.title = 'x';", script);
             Assert.True(script.IndexOf("var configs") < script.IndexOf("Ext.onReady("), script);
         }
 

@@ -4,6 +4,8 @@
     {
         var item = new MVCnExt.Web.UI.Ext.ExtItem { title = "Config", ddGroup = "org", minText = "Too small", hideMode = MVCnExt.Web.UI.Ext.hideMode.offsets, disabledClass = "x-off", style = "color: red" };
         item.keys.Add(new MVCnExt.Web.UI.Ext.ExtItem { key = "s", ctrl = true, shift = false, stopEvent = true });
+        item.buttons.Add(new MVCnExt.Web.UI.Ext.ExtItem { text = "Bold", toggleHandler = "onBold" });
+        item.buttons.Add(new MVCnExt.Web.UI.Ext.ExtItem { text = "More", arrowHandler = "onMore" });
         configs.xtype.Add(item);
         configs.script = new MVCnExt.Web.UI.Ext.ExtScript { text = "configs.title = 'x';" };
     }

@@ -8,7 +8,7 @@
     <items>
       <ext:ExtPanel ID="north" runat="server" region="north" title="North" />
       <ext:ExtPanel ID="west" runat="server" region="west" title="West" split="true" collapsible="true" />
-      <ext:ExtTabPanel ID="tabs" runat="server" region="center" activeTab="tab1">
+      <ext:ExtTabPanel ID="tabs" runat="server" region="center" activeTab="tab1" resizeTabs="true">
         <items>
           <ext:ExtPanel ID="tab1" runat="server" title="First tab" />
           <ext:ExtPanel ID="tab2" runat="server" title="Second tab" />
