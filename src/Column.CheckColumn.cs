@@ -58,7 +58,7 @@ namespace MVCnExt.Web.UI.Ext
                     }
                     else
                     {
-                        _descriptor.AddPropertyBase(_clientProperties[i], string.Format("'{0}'", _propVal));
+                        _descriptor.AddPropertyBase(_clientProperties[i], _propVal.ToJsString());
                     }
                 }
             }

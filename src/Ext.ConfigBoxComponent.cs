@@ -31,7 +31,7 @@ namespace MVCnExt.Web.UI.Ext {
                     if (!(o is string)) {
                         d.AddPropertyBase(s, o);
                     } else {
-                        d.AddPropertyBase(s, string.Format("'{0}'", o));
+                        d.AddPropertyBase(s, o.ToJsString());
                     }
                 }
             }

@@ -35,9 +35,10 @@ namespace MVCnExt.Web.UI.Ext {
             }
 
             var i = 0;
-            var data = source.GetEnumerator();
-            while (data.MoveNext()) {
-                action(i++);
+            using (var data = source.GetEnumerator()) {
+                while (data.MoveNext()) {
+                    action(i++);
+                }
             }
         }
     }

@@ -41,7 +41,7 @@ namespace MVCnExt.Web.UI.Ext {
                         d.AddPropertyBase(s, o);
                     }
                     else {
-                        d.AddPropertyBase(s, string.Format("'{0}'", o));
+                        d.AddPropertyBase(s, o.ToJsString());
                     }
                 }
             }

@@ -62,7 +62,7 @@ namespace MVCnExt.Web.UI.Ext {
                         d.AddPropertyBase(s, o);
                     }
                     else {
-                        d.AddPropertyBase((s == "ID" ? s.ToLower() : s), string.Format("'{0}'", o));
+                        d.AddPropertyBase((s == "ID" ? s.ToLower() : s), o.ToJsString());
                     }
                 }
             }

@@ -64,7 +64,7 @@ namespace MVCnExt.Web.UI.Ext
                         // written as given.
                         desc.AddPropertyBase(s, obj);
                     } else {
-                        desc.AddPropertyBase(s, string.Format("'{0}'", obj));
+                        desc.AddPropertyBase(s, obj.ToJsString());
                     }
                 }
             }

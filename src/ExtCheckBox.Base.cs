@@ -37,21 +37,22 @@ namespace MVCnExt.Web.UI.Ext
             IList<ScriptDescriptor> descriptors = base.GetScriptDescriptors();            
             ScriptControlDescriptorBase desc = (ScriptControlDescriptorBase)descriptors[0];
             desc.Type = "Ext.form.CheckBox";
-            var strings = new string[] { "autoLoad", "modal" };
-            var type = typeof(ExtFormPanel);
+            var strings = new string[] { "boxLabel", "Checked", "checkedCls", "focusCls", "inputValue", "mouseDownCls", "overCls" };
+            var type = typeof(CheckBox);
             foreach (var s in strings) {
                 var property = type.GetProperty(s);
                 if (property == null) {
-                    throw new InvalidOperationException(string.Format("Property not found, '{0}.{1}'", "ExtJsPanel", s));
+                    throw new InvalidOperationException(string.Format("Property not found, '{0}.{1}'", "CheckBox", s));
                 }
                 var obj = property.GetValue(this, null);
                 // Null values are omitted, and there is no DefaultValue fallback.
                 if (obj != null) {
                     if (!(obj is String)) {
-                        desc.AddPropertyBase(s, obj);
+                        // Checked goes out as the client's "checked" (checked is a C# keyword).
+                        desc.AddPropertyBase(s == "Checked" ? "checked" : s, obj);
                     } else {
                         // Strings are wrapped in single quotes, so a value of x becomes 'x'.
-                        desc.AddPropertyBase(s, string.Format("'{0}'", obj));
+                        desc.AddPropertyBase(s, obj.ToJsString());
                     }
                 }
             }

@@ -64,7 +64,7 @@ namespace MVCnExt.Web.UI.Ext
                     } else {
                         // Strings are wrapped in single quotes, so boxLabel = Agree is added as
                         // 'Agree'.
-                        desc.AddPropertyBase(s, string.Format("'{0}'", obj));
+                        desc.AddPropertyBase(s, obj.ToJsString());
                     }
                 }
             }

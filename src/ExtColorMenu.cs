@@ -67,13 +67,13 @@ namespace MVCnExt.Web.UI.Ext
         #region ISubMenu Implementation
         /// <summary>
         /// Builds a wrapper entry holding the text and the full menu in constructor form. A null
-        /// text gives '', because string.Format writes null as empty.
+        /// text gives ''.
         /// </summary>
         public string GetMenuItemScript()
         {
             ScriptControlDescriptorBase _baseDesc = (ScriptControlDescriptorBase)GetScriptDescriptors()[0];
             ExtScriptControlDescriptor _plJs = new ExtScriptControlDescriptor("Ext.menu.ColorMenu", string.IsNullOrEmpty(this.ID) ? "ctl00" : this.ID);
-            _plJs.AddPropertyBase("text", string.Format("'{0}'", text));
+            _plJs.AddPropertyBase("text", text.ToJsString());
             _plJs.AddPropertyBase("menu", _baseDesc.WriteScript(ScriptType.NewOnly));
 
             return _plJs.WriteScript(ScriptType.ConfigOnly);

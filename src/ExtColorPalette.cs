@@ -41,16 +41,16 @@ namespace MVCnExt.Web.UI.Ext
                 object value = pInfo.GetValue(this, null);
                 if (value != null)
                 {
-                    if (!(value is string))
+                    // colors is an array, written as given, e.g. ['FF0000','00FF00'].
+                    if (!(value is string) || p == "colors")
                     {
                         descriptor.AddPropertyBase(p, value);
                     }
                     else
                     {
 
-                        // Every string is wrapped in single quotes, so colors reaches the script
-                        // as one quoted string rather than an array literal.
-                        descriptor.AddPropertyBase(p, String.Format("'{0}'", value.ToString()));
+                        // Every other string is quoted and escaped.
+                        descriptor.AddPropertyBase(p, value.ToJsString());
                     }
                 }
             }

@@ -106,7 +106,7 @@ namespace MVCnExt.Web.UI.Ext
                     }
                     else
                     {
-                        _descriptor.AddPropertyBase(_key, string.Format("'{0}'", _propVal));
+                        _descriptor.AddPropertyBase(_key, _propVal.ToJsString());
                     }
                 }
             }
@@ -160,7 +160,7 @@ namespace MVCnExt.Web.UI.Ext
                         }
                         else
                         {
-                            _descriptor.AddPropertyBase("renderer", string.Format("Ext.util.Format.{0}('{1}')", _formatStrings[i], _propVal));
+                            _descriptor.AddPropertyBase("renderer", string.Format("Ext.util.Format.{0}({1})", _formatStrings[i], _propVal.ToJsString()));
                         }
                     }
                 }

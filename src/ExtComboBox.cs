@@ -92,9 +92,8 @@ namespace MVCnExt.Web.UI.Ext
 
                     if (defaultValue != null)
                     {
-                        // The attribute value is used with its own type. For example, handleHeight
-                        // falls back to the string "8" and takes the quoted string branch below,
-                        // while minListWidth's attribute yields a Unit of 70.
+                        // The attribute value is used with its own type. For example, handleHeight's
+                        // and minListWidth's attributes yield Units of 8 and 70.
                         value = defaultValue.Value;
                     }
                 }
@@ -119,7 +118,7 @@ namespace MVCnExt.Web.UI.Ext
                         {
                             // Plain strings become single-quoted literals. For example,
                             // loadingText "Loading..." is emitted as 'Loading...'.
-                            descriptor.AddPropertyBase(configOption, string.Format("'{0}'", value));
+                            descriptor.AddPropertyBase(configOption, value.ToJsString());
                         }
                     }
                 }
@@ -182,7 +181,7 @@ namespace MVCnExt.Web.UI.Ext
         [Description("True to restrict the selected value to one of the values in the list, false to allow the user to set arbitrary text into the field (defaults to false).")]
         public bool? forceSelection { get; set; }
 
-        [DefaultValue("8")]
+        [DefaultValue(typeof(Unit), "8")]
         [Category("Config Options")]
         [Description("The height in pixels of the dropdown list resize handle if resizable = true (defaults to 8).")]
         public Unit? handleHeight { get; set; }
@@ -213,13 +212,13 @@ namespace MVCnExt.Web.UI.Ext
         [Localizable(true)]
         public string loadingText { get; set; }
 
-        [DefaultValue("300")]
+        [DefaultValue(typeof(Unit), "300")]
         [Category("Config Options")]
         [Description("The maximum height in pixels of the dropdown list before scrollbars are shown (defaults to 300).")]
         public Unit? maxHeight { get; set; }
 
         [Category("Config Options")]
-        [DefaultValue("90")]
+        [DefaultValue(typeof(Unit), "90")]
         [Description("The minimum height in pixels of the dropdown list when the list is constrained by its distance to the viewport edges (defaults to 90).")]
         public Unit? minHeight { get; set; }
 

@@ -66,11 +66,11 @@ namespace MVCnExt.Web.UI.Ext
                 oPropertyValue = oPropertyInfo.GetValue(this, null);
                 if (oPropertyValue != null)
                 {
-                    // Non-string values such as Style or the enums are handed on unquoted; how
-                    // they serialize depends on the descriptor.
-                    if (oPropertyValue is string)
+                    // Strings and the xtype and hideMode names are quoted; plugins is script, an
+                    // object or an array of objects, and is handed on unquoted like other values.
+                    if (oPropertyValue is string && sProperty != "plugins" || oPropertyValue is xtype || oPropertyValue is hideMode)
                     {
-                        instanceProperties.AddPropertyBase(sProperty, ToJsString((string)oPropertyValue));
+                        instanceProperties.AddPropertyBase(sProperty, ToJsString(oPropertyValue.ToString()));
                     }
                     else
                     {

@@ -68,7 +68,8 @@ namespace MVCnExt.Web.UI.Ext
         }
         /// <summary>
         /// Null values are skipped. Strings, xtype and hideMode values are quoted, for example cls
-        /// "x-box" becomes 'x-box'. Other values are passed through as objects.
+        /// "x-box" becomes 'x-box'. plugins, which is script, and other values are passed through
+        /// as objects.
         /// </summary>
         public virtual void AddProperty(PropertyInfo property)
         {
@@ -79,12 +80,12 @@ namespace MVCnExt.Web.UI.Ext
 
             object value = property.GetValue(this, null);
             if (value == null) return;
-            if (!(value is string) && !(value is xtype) && !(value is hideMode))
+            if (!(value is string) && !(value is xtype) && !(value is hideMode) || property.Name == "plugins")
             {
                 desc.AddPropertyBase(property.Name, value);
                 return;
             }
-            desc.AddPropertyBase(property.Name, string.Format("'{0}'", value));
+            desc.AddPropertyBase(property.Name, value.ToJsString());
         }
         /// <summary>
         /// Recurses into any nested items list first. Then each item's html template is built into

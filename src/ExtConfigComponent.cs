@@ -65,9 +65,9 @@ namespace MVCnExt.Web.UI.Ext
                 if (oPropertyValue != null)
                 {
                     // xtype and hideMode values are written as quoted strings from the enum name,
-                    // e.g. a member panel becomes 'panel'. Unlike ExtComponent<T>, the enum is not
-                    // passed as a raw value.
-                    if (oPropertyValue is string || oPropertyValue is xtype || oPropertyValue is hideMode)
+                    // e.g. a member panel becomes 'panel'. plugins is script, an object or an array
+                    // of objects, and is passed as a raw value.
+                    if (oPropertyValue is string && sProperty != "plugins" || oPropertyValue is xtype || oPropertyValue is hideMode)
                     {
                         instanceProperties.AddPropertyBase(sProperty, ToJsString(oPropertyValue.ToString()));
                     }

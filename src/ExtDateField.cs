@@ -191,7 +191,7 @@ namespace MVCnExt.Web.UI.Ext
         /// <value>Day index</value>
         [Description("Day index at which the week should begin, 0-based (defaults to 0, which is Sunday).")]
         [DefaultValue(0)]
-        public string startDay
+        public int? startDay
         {
             get; set;
         }
@@ -258,14 +258,14 @@ namespace MVCnExt.Web.UI.Ext
                 var obj = property.GetValue(this, null);
                 // Unset string properties are omitted. Nothing here falls back to DefaultValue.
                 if (obj != null) {
-                    // DateTime values are quoted like strings. string.Format uses the server's
-                    // current culture, so the text of maxDate and minDate depends on that culture.
-                    if (!(obj is String || obj is DateTime)) {
-                        // Non-string values are passed on as objects.
+                    // DateTime values are quoted like strings, in the server's current culture,
+                    // so the text of maxDate and minDate depends on that culture.
+                    if (!(obj is String || obj is DateTime) || s == "disabledDays") {
+                        // Non-string values are passed on as objects. disabledDays is an array,
+                        // so "[0,6]" goes out as written.
                         desc.AddPropertyBase(s, obj);
                     } else {
-                        // disabledDays is a string too, so "[0,6]" is added as '[0,6]'.
-                        desc.AddPropertyBase(s, string.Format("'{0}'", obj));
+                        desc.AddPropertyBase(s, obj.ToJsString());
                     }
                 }
             }

@@ -64,20 +64,20 @@ namespace MVCnExt.Web.UI.Ext
 
                 if (value != null)
                 {
-                    // A DateTime becomes a client Date; bool? and int? values go through unquoted.
-                    // Strings are wrapped in single quotes.
+                    // A DateTime becomes a client Date; bool? and int? values and the disabledDays
+                    // array go through unquoted. Other strings are wrapped in single quotes.
                     if (value is DateTime)
                     {
                         DateTime date = (DateTime)value;
                         descriptor.AddPropertyBase(configOption, string.Format("new Date({0}, {1}, {2})", date.Year, date.Month - 1, date.Day));
                     }
-                    else if (value is string == false)
+                    else if (value is string == false || configOption == "disabledDays")
                     {
                         descriptor.AddPropertyBase(configOption, value);
                     }
                     else
                     {
-                        descriptor.AddPropertyBase(configOption, string.Format("'{0}'", value));
+                        descriptor.AddPropertyBase(configOption, value.ToJsString());
                     }
                 }
             }

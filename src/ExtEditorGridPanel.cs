@@ -18,7 +18,7 @@ namespace MVCnExt.Web.UI.Ext
     /// This class represents the primary interface of a component based grid control.
     /// </summary>
     [Description("This class represents the primary interface of a component based grid control.")]
-    [ToolboxData("<{0}:ExtGridPanel runat=\"server\"></{0}:ExtGridPanel>")]
+    [ToolboxData("<{0}:ExtEditorGridPanel runat=\"server\"></{0}:ExtEditorGridPanel>")]
     public class ExtEditorGridPanel : ExtGridPanel
     {
         #region Methods

@@ -82,7 +82,7 @@ namespace MVCnExt.Web.UI.Ext
                     }
                     else
                     {
-                        descriptor.AddPropertyBase(name, String.Format("'{0}'", value));
+                        descriptor.AddPropertyBase(name, value.ToJsString());
                     }
                 }
             }
@@ -122,7 +122,7 @@ namespace MVCnExt.Web.UI.Ext
                     if (i != 0) { sb.Append(","); }
                     // Values are always emitted as quoted strings, so numbers and booleans reach
                     // the client as text.
-                    sb.AppendFormat("{0}", String.Format("{0} : '{1}'", this.defaults[i].name, this.defaults[i].value));
+                    sb.AppendFormat("{0}", String.Format("{0} : {1}", this.defaults[i].name, this.defaults[i].value.ToJsString()));
                 }
                 
                 sb.Append("}");
@@ -203,7 +203,7 @@ namespace MVCnExt.Web.UI.Ext
         /// True to render a checkbox into the fieldset frame just in front of the legend (defaults to false). The fieldset will be expanded or collapsed when the checkbox is toggled.
         /// </summary>
         [Description("True to render a checkbox into the fieldset frame just in front of the legend (defaults to false). The fieldset will be expanded or collapsed when the checkbox is toggled.")]
-        public string checkboxToggle
+        public bool? checkboxToggle
         {
             get;
             set;

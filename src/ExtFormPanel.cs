@@ -47,11 +47,11 @@ namespace MVCnExt.Web.UI.Ext
 			instanceProperties.Type = "Ext.form.FormPanel";
             #region Add Properties
 
-            // Only these two properties are reflected; the other layout settings on this class are
-            // not emitted by this method.
+            // The panel settings and the layout settings that its fields take over.
             string[] sProperties = new string[]{                   
                     "border",
-                    "bodyStyle"
+                    "bodyStyle",
+                    "elementStyle", "labelSeparator", "labelStyle", "hideLabels", "itemCls", "labelPad", "labelWidth"
                     };
 
             Type sType = typeof(ExtFormPanel);
@@ -261,7 +261,7 @@ namespace MVCnExt.Web.UI.Ext
         /// </summary>
         /// <value>The label pad.</value>
         [Description("The default padding in pixels for field labels (defaults to 5). labelPad only applies if labelWidth is also specified, otherwise it will be ignored.")]
-        public int labelPad { get; set; }
+        public int? labelPad { get; set; }
         #endregion
 
         #region labelWidth
@@ -270,7 +270,7 @@ namespace MVCnExt.Web.UI.Ext
         /// </summary>
         /// <value>The width of the label.</value>
         [Description("The default width in pixels of field labels (defaults to 100).")]
-        public Unit labelWidth { get; set; }
+        public Unit? labelWidth { get; set; }
         #endregion
 
         #endregion

@@ -61,7 +61,7 @@ namespace MVCnExt.Web.UI.Ext
                     continue;
                 }
 
-                desc.AddPropertyBase(name, string.Format("'{0}'", value));
+                desc.AddPropertyBase(name, value.ToJsString());
             }
 
             // view

@@ -72,7 +72,7 @@ namespace MVCnExt.Web.UI.Ext
                     else
                     {
                         // Strings are single-quoted. bool?, numeric and Unit? values go out raw.
-                        _descriptor.AddPropertyBase(propertyName, String.Format("'{0}'", propertyValue));
+                        _descriptor.AddPropertyBase(propertyName, propertyValue.ToJsString());
                     }
 
                 }

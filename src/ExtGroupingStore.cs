@@ -70,7 +70,7 @@ namespace MVCnExt.Web.UI.Ext
                     }
                     else
                     {
-                        descriptor.AddPropertyBase(property, String.Format("'{0}'", o));
+                        descriptor.AddPropertyBase(property, o.ToJsString());
                     }
                 }
             }

@@ -66,10 +66,9 @@ namespace MVCnExt.Web.UI.Ext
                     }
                     else
                     {
-                        // Strings are wrapped in single quotes so they reach the client as
-                        // JavaScript string literals; the text itself is not escaped, so a quote
-                        // inside the value ends the literal.
-                        descriptor.AddPropertyBase(name, String.Format("'{0}'", value));
+                        // Strings are quoted and escaped so they reach the client as JavaScript
+                        // string literals.
+                        descriptor.AddPropertyBase(name, value.ToJsString());
                     }
                 }
              }

@@ -75,7 +75,8 @@ namespace MVCnExt.Web.UI.Ext
                 {
 
                     //function attributes should not be quoted
-                    if (!(propertyValue is string))
+                    // fontFamilies is an array, written as given, e.g. ['Arial','Tahoma'].
+                    if (!(propertyValue is string) || propertyName == "fontFamilies")
                     {
                         _descriptor.AddPropertyBase(propertyName, propertyValue);
                     }
@@ -84,7 +85,7 @@ namespace MVCnExt.Web.UI.Ext
                         // Strings go out in single quotes: a createLinkText of "Link" becomes
                         // 'Link'. Everything else, such as the nullable booleans, goes out as the
                         // raw value.
-                        _descriptor.AddPropertyBase(propertyName, String.Format("'{0}'", propertyValue));
+                        _descriptor.AddPropertyBase(propertyName, propertyValue.ToJsString());
                     }
 
                 }

@@ -85,7 +85,7 @@ namespace MVCnExt.Web.UI.Ext
                     }
                     else
                     {
-                        descriptor.AddPropertyBase(name, String.Format("'{0}'", value));
+                        descriptor.AddPropertyBase(name, value.ToJsString());
                     }
                 }
             }

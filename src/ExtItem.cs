@@ -336,10 +336,10 @@ namespace MVCnExt.Web.UI.Ext
                     }
                     else
                     {
-                        // Strings and the remaining listed enums are wrapped in single quotes with
-                        // their text inserted unchanged. For example, title "Users" gives 'Users'
-                        // and region values use their enum name as written.
-                        descriptor.AddPropertyBase(itemName, string.Format("'{0}'", value));
+                        // Strings and the remaining listed enums are quoted and escaped. For
+                        // example, title "Users" gives 'Users' and region values use their enum
+                        // name as written.
+                        descriptor.AddPropertyBase(itemName, value.ToJsString());
                     }
                 }
             }
@@ -454,7 +454,7 @@ namespace MVCnExt.Web.UI.Ext
                     if (i != 0)
                         sb.Append(",");
 
-                    sb.AppendFormat("{0} : '{1}'", tbar[i].name, tbar[i].value);
+                    sb.AppendFormat("{0} : {1}", tbar[i].name, tbar[i].value.ToJsString());
                 }
                 sb.Append("}");
                 descriptor.AddPropertyBase("tbar", sb);
@@ -473,7 +473,7 @@ namespace MVCnExt.Web.UI.Ext
                     if (defaults[i].script)
                         sb.AppendFormat("{0} : {1}", defaults[i].name, defaults[i].value);
                     else
-                        sb.AppendFormat("{0} : '{1}'", defaults[i].name, defaults[i].value);
+                        sb.AppendFormat("{0} : {1}", defaults[i].name, defaults[i].value.ToJsString());
                 }
                 sb.Append("}");
                 descriptor.AddPropertyBase("defaults", sb);
@@ -521,7 +521,12 @@ namespace MVCnExt.Web.UI.Ext
             }
             else if (html != null)
             {
-                descriptor.AddPropertyBase("contentEl", string.Format("'{0}'", contentEl));
+                // No contentEl points at the template, so its rendered text goes out as the html.
+                Control body = new Control();
+                html.InstantiateIn(body);
+                System.IO.StringWriter text = new System.IO.StringWriter();
+                body.RenderControl(new HtmlTextWriter(text));
+                descriptor.AddPropertyBase("html", text.ToString().ToJsString());
             }
             if (!string.IsNullOrEmpty(arrowHandler))
             {
@@ -530,7 +535,7 @@ namespace MVCnExt.Web.UI.Ext
             }
             if (!string.IsNullOrEmpty(arrowTooltip))
             {
-                descriptor.AddPropertyBase("arrowTooltip", string.Format("'{0}'", arrowTooltip));
+                descriptor.AddPropertyBase("arrowTooltip", arrowTooltip.ToJsString());
             }
             // Width and height are inserted without quotes, so the string must already be valid
             // script, for example "300" gives 300.

@@ -73,7 +73,7 @@ namespace MVCnExt.Web.UI.Ext
                     }
                     else
                     {
-                        _descriptor.AddPropertyBase(_clientProperties[i], string.Format("'{0}'", _propVal));
+                        _descriptor.AddPropertyBase(_clientProperties[i], _propVal.ToJsString());
                     }
                 }
             }
@@ -89,7 +89,7 @@ namespace MVCnExt.Web.UI.Ext
                     {
                         _defs.Append(",");
                     }
-                    _defs.AppendFormat("{0} : '{1}'", _defaults[i].name, _defaults[i].value);
+                    _defs.AppendFormat("{0} : {1}", _defaults[i].name, _defaults[i].value.ToJsString());
                 }
                 _defs.Append("}");
                 _descriptor.AddPropertyBase("defaults", _defs);

@@ -60,7 +60,7 @@ namespace MVCnExt.Web.UI.Ext
                     }
                     else
                     {
-                        _descriptor.AddPropertyBase(propertyName, String.Format("'{0}'", propertyValue));
+                        _descriptor.AddPropertyBase(propertyName, propertyValue.ToJsString());
                     }
 
                 }

@@ -20,7 +20,7 @@ namespace MVCnExt.Web.UI.Ext
 
             if (!String.IsNullOrEmpty(itemCls))
             {
-                _descriptor.AddPropertyBase("itemCls", String.Format("'{0}'", itemCls));
+                _descriptor.AddPropertyBase("itemCls", itemCls.ToJsString());
             }
 
 

@@ -20,12 +20,12 @@ namespace MVCnExt.Web.UI.Ext
             // Null or empty values are left out; set values are single-quoted.
             if (!String.IsNullOrEmpty(itemCls))
             {
-                _descriptor.AddPropertyBase("itemCls", String.Format("'{0}'", itemCls));
+                _descriptor.AddPropertyBase("itemCls", itemCls.ToJsString());
             }
 
             if (!String.IsNullOrEmpty(text))
             {
-                _descriptor.AddPropertyBase("text", String.Format("'{0}'", text));
+                _descriptor.AddPropertyBase("text", text.ToJsString());
             }
 
 

@@ -35,7 +35,7 @@ namespace MVCnExt.Web.UI.Ext
             // stay in the config, and groupName is added after them.
             desc.Type = "Ext.form.Radio";
             // This must match the property name exactly, because reflection lookup is
-            // case-sensitive. It is sent under the same key.
+            // case-sensitive. It is the field's HTML name, so it is sent under the key "name".
             var strings = new string[] { "groupName" };
             var type = typeof(ExtRadio);
             foreach (var s in strings) {
@@ -50,8 +50,8 @@ namespace MVCnExt.Web.UI.Ext
                     }
                     else {
                         // An unset groupName is omitted. A set one is quoted, so groupName =
-                        // colour becomes 'colour'.
-                        desc.AddPropertyBase(s, string.Format("'{0}'", obj));
+                        // colour becomes name : 'colour'.
+                        desc.AddPropertyBase("name", obj.ToJsString());
                     }
                 }
             }

@@ -74,7 +74,7 @@ namespace MVCnExt.Web.UI.Ext
                         }
                         else
                         { 
-                            descriptor.AddPropertyBase(name, String.Format("'{0}'", value));
+                            descriptor.AddPropertyBase(name, value.ToJsString());
                         }
                     }
                 }

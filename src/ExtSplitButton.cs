@@ -45,7 +45,7 @@ namespace MVCnExt.Web.UI.Ext
                 desc.AddPropertyBase("arrowHandler", arrowHandler);
             }
             if (!string.IsNullOrEmpty(arrowTooltip)) {
-                desc.AddPropertyBase("arrowTooltip", string.Format("'{0}'", arrowTooltip));
+                desc.AddPropertyBase("arrowTooltip", arrowTooltip.ToJsString());
             }
             return descriptors;
         }        

@@ -136,6 +136,7 @@ namespace MVCnExt.Web.UI.Ext
 				"remoteSort",
 				"warningOnDirty",
 				"dirtyWarningTitle",
+				"dirtyWarningText",
 
 				"groupField", 
 				"groupOnSort",
@@ -167,7 +168,7 @@ namespace MVCnExt.Web.UI.Ext
 					}
 					else
 					{
-						descriptor.AddPropertyBase(property, String.Format("'{0}'", o));
+						descriptor.AddPropertyBase(property, o.ToJsString());
 					}
 				}
 			}
@@ -215,7 +216,7 @@ namespace MVCnExt.Web.UI.Ext
 			if (this.sortInfo != null)
 			{
 				StringBuilder builder = new StringBuilder("{");
-				builder.AppendFormat("field: '{0}', direction: '{1}'", this.sortInfo.field, this.sortInfo.direction);
+				builder.AppendFormat("field: {0}, direction: '{1}'", this.sortInfo.field.ToJsString(), this.sortInfo.direction);
 				builder.Append("}");
 				descriptor.AddPropertyBase("sortInfo", builder);
 			}

@@ -67,7 +67,7 @@ namespace MVCnExt.Web.UI.Ext
                     {
                         // Strings are quoted here because the descriptor writes string values raw.
                         // activeTab "tab1" becomes 'tab1' in the script.
-                        descriptor.AddPropertyBase(p, String.Format("'{0}'", value.ToString()));
+                        descriptor.AddPropertyBase(p, value.ToJsString());
                     }
                 }
             }

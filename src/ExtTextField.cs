@@ -42,7 +42,7 @@ namespace MVCnExt.Web.UI.Ext
             // each becomes the config key unchanged.
             var strings = new string[] { "allowBlank", "blankText", "disableKeyFilter", "emptyClass", "emptyText", "grow", "growMax", "growMin",  
                                          "maskRe", "maxLength", "maxLengthText", "regex", "regexText", "selectOnFocus", "truncate", "validator", 
-                                         "vtype", "vtypeText" };
+                                         "vtype", "vtypeText", "enableKeyEvents", "inputType" };
             Type type = typeof(ExtTextField);
             foreach(var s in strings) {
                 System.Reflection.PropertyInfo property = type.GetProperty(s);
@@ -63,22 +63,22 @@ namespace MVCnExt.Web.UI.Ext
                     if (defaultValueAttribute != null) {
                         // Because of this fallback, allowBlank (true), truncate (true), growMax
                         // (Unit "800") and growMin (Unit "30") are always present in the config,
-                        // even when never set. The Unit defaults are converted from their strings
-                        // by DefaultValueAttribute.
+                        // even when never set, as is inputType, which is never null. The Unit
+                        // defaults are converted from their strings by DefaultValueAttribute.
                         value = defaultValueAttribute.Value;
                     }
                 }
                 // Null after the fallback means the key is left out entirely.
                 if (value != null) {
-                    if (!(value is String) || s == "regex" || s == "maskRe" || s == "validator") {
+                    if (!(value is String || value is InputType) || s == "regex" || s == "maskRe" || s == "validator") {
                         // Non-string values, such as bool?, int? for maxLength, or Unit for
                         // growMin and growMax, are passed on as objects. regex, maskRe and
                         // validator are a RegExp and a function, so they go out as written.
                         desc.AddPropertyBase(s, value);
                     } else {
-                        // Every other string is wrapped in single quotes. For example, vtype =
-                        // email is added as 'email'.
-                        desc.AddPropertyBase(s, string.Format("'{0}'", value));
+                        // Every other string, and the inputType name, is wrapped in single quotes.
+                        // For example, vtype = email is added as 'email'.
+                        desc.AddPropertyBase(s, value.ToJsString());
                     }
                 }
             }
@@ -157,7 +157,7 @@ namespace MVCnExt.Web.UI.Ext
         /// </summary>
         /// <value>Flag</value>
         [Description("True if this field should automatically grow and shrink to its content (defaults to false).")]
-        public string grow
+        public bool? grow
         {
             get; set;
         }

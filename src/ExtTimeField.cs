@@ -60,7 +60,7 @@ namespace MVCnExt.Web.UI.Ext
                         // String options are quoted, so maxValue "5:00 PM" becomes '5:00 PM'. The
                         // DefaultValue on format does not assign it, so format is skipped while it
                         // is null.
-                        descriptor.AddPropertyBase(p, String.Format("'{0}'", value.ToString()));
+                        descriptor.AddPropertyBase(p, value.ToJsString());
                     }
                 }
             }

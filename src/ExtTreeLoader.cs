@@ -71,7 +71,7 @@ namespace MVCnExt.Web.UI.Ext
                         // Strings are single-quoted, so a dataUrl of "nodes.ashx" becomes
                         // 'nodes.ashx' and a timeout of "30000" becomes '30000'. Booleans go out
                         // raw.
-                        _descriptor.AddPropertyBase(propertyName, String.Format("'{0}'", propertyValue));
+                        _descriptor.AddPropertyBase(propertyName, propertyValue.ToJsString());
                     }
 
                 }

@@ -77,7 +77,7 @@ namespace MVCnExt.Web.UI.Ext
                     }
                     else
                     {
-                        _descriptor.AddPropertyBase(propertyName, String.Format("'{0}'", propertyValue));
+                        _descriptor.AddPropertyBase(propertyName, propertyValue.ToJsString());
                     }
 
                 }

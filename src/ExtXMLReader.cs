@@ -61,7 +61,7 @@ namespace MVCnExt.Web.UI.Ext
                     {
                         // String options are wrapped in single quotes, e.g. a record path "row" is
                         // emitted as 'row'.
-                        descriptor.AddPropertyBase(configOption, string.Format("'{0}'", value));
+                        descriptor.AddPropertyBase(configOption, value.ToJsString());
                     }
                 }
             }

@@ -141,7 +141,7 @@ namespace MVCnExt.Web.UI.Ext
                     desc.AddPropertyBase(name, value);
                     continue;
                 }
-                desc.AddPropertyBase(name, string.Format("'{0}'", value));
+                desc.AddPropertyBase(name, value.ToJsString());
             }
 
             return scripts;

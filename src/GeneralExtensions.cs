@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 using System.Text.RegularExpressions;
 
 namespace MVCnExt.Web.UI.Ext
@@ -14,6 +15,23 @@ namespace MVCnExt.Web.UI.Ext
             var p = new Regex(@"\b(\w)(\w+)?\b", RegexOptions.Multiline | RegexOptions.IgnoreCase);
             var evaluator = new MatchEvaluator(ReplaceM);
             return p.Replace(source.ToString(), evaluator);
+        }
+
+        /// <summary>
+        /// Quotes the value as a script string literal and escapes quotes, backslash, control
+        /// characters, angle brackets, ampersand and U+2028/U+2029; null gives ''.
+        /// </summary>
+        internal static string ToJsString(this Object source)
+        {
+            StringBuilder sb = new StringBuilder("'");
+            foreach (char c in Convert.ToString(source))
+            {
+                if (c == '\'' || c == '"' || c == '\\' || c < ' ' || c == '<' || c == '>' || c == '&' || c == '\u2028' || c == '\u2029')
+                    sb.AppendFormat("\\u{0:x4}", (int)c);
+                else
+                    sb.Append(c);
+            }
+            return sb.Append('\'').ToString();
         }
 
         public static string ReplaceM(Match m)

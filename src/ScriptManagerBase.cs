@@ -256,9 +256,9 @@ namespace MVCnExt.Web.UI.Ext
 				// controls is added once.
 				if (!ClientScript.IsClientScriptIncludeRegistered(sr.Path))
 				{
-					// Paths that do not start with WebResource.axd are used as given. Those that
-					// do start with it are resolved relative to this control.
-					if (sr.Path.IndexOf("WebResource.axd") != 0)
+					// Paths that start with WebResource.axd are used as given. Any other path,
+					// such as one starting with "~/", is resolved relative to this control.
+					if (sr.Path.IndexOf("WebResource.axd") == 0)
 					{
 						ClientScript.RegisterClientScriptInclude(sr.Path, sr.Path);
 					}

@@ -59,7 +59,7 @@ namespace MVCnExt.Web.UI.Ext
                     else {
                         // triggerClass is wrapped in single quotes, so x-form-date-trigger becomes
                         // 'x-form-date-trigger'.
-                        desc.AddPropertyBase(s, string.Format("'{0}'", obj));
+                        desc.AddPropertyBase(s, obj.ToJsString());
                     }
                 }
             }

@@ -16,6 +16,8 @@ namespace MVCnExt.Web.UI.Ext.Tests
             string head = html.Substring(0, html.IndexOf("</head>"));
             Assert.Matches(@"<link type=""text/css"" rel=""stylesheet"" href=""/WebResource.axd\?", head);
             Assert.Equal(2, Regex.Matches(html, @"<script src=""/WebResource.axd\?[^""]*"" type=""text/javascript""></script>").Count);
+            // A control's own script under "~/" is resolved against the application.
+            Assert.Contains("<script src=\"Scripts/app.js\"", html);
 
             string script = PageHost.StartupScript(html);
             Assert.Contains("Ext.BLANK_IMAGE_URL =\"/WebResource.axd?", script);

@@ -11,6 +11,7 @@ namespace MVCnExt.Web.UI.Ext.Tests
             Assert.Contains("var code = new Ext.form.TextField ({allowBlank : false,", script);
             Assert.Contains("maxLength : 3,", script);
             Assert.Contains("vtype : 'email'", script);
+            Assert.Contains("blankText : 'Can\\u0027t be empty',fieldLabel : 'Your mail\\u0027s address',", script);
         }
 
         [Fact]
@@ -37,6 +38,7 @@ namespace MVCnExt.Web.UI.Ext.Tests
             Assert.Matches(@"var born = new Ext\.form\.DateField \(\{[^}]*format : 'Y-m-d',", script);
             Assert.Matches(@"var due = new Ext\.form\.DateField \(\{[^}]*altFormats : 'm/d/Y\|Y-m-d',", script);
             Assert.DoesNotContain("altFormats : false", script);
+            Assert.Contains("disabledDays : [0, 6],", script);
             Assert.DoesNotContain("maxDate", script);
             Assert.DoesNotContain("minDate", script);
         }
@@ -45,7 +47,7 @@ namespace MVCnExt.Web.UI.Ext.Tests
         public void TimeFieldSendsIncrementOnlyWhenSet()
         {
             string script = PageHost.Script("TimeField.aspx");
-            Assert.Matches(@"var start = new Ext\.form\.TimeField \(\{id : 'start',labelSeparator : ':',maxValue : '6:00 PM',minValue : '8:00 AM',", script);
+            Assert.Matches(@"var start = new Ext\.form\.TimeField \(\{id : 'start',labelSeparator : ':',maxText : 'We\\u0027re closed by then',maxValue : '6:00 PM',minValue : '8:00 AM',", script);
             Assert.Contains("var slot = new Ext.form.TimeField ({id : 'slot',increment : 30,", script);
             Assert.DoesNotContain("increment : 0", script);
         }
@@ -58,22 +60,25 @@ namespace MVCnExt.Web.UI.Ext.Tests
             Assert.Contains("mode : 'local',", script);
             Assert.Contains("store : new Ext.data.SimpleStore ({data : [['AL', 'Alabama'], ['AK', 'Alaska']],fields : [{name : 'abbr',type : 'auto'},{name : 'name',type : 'auto'}],", script);
             Assert.Contains("triggerAction : 'all',", script);
-            Assert.Contains("valueField : 'abbr'});", script);
+            Assert.Contains("valueField : 'abbr',valueNotFoundText : 'Don\\u0027t know'});", script);
         }
 
         [Fact]
         public void CheckedCheckboxAndRadioGroup()
         {
             string script = PageHost.Script("CheckBoxes.aspx");
-            Assert.Contains("var agree = new Ext.form.Checkbox ({boxLabel : 'I agree',checked : true,", script);
-            Assert.Contains("var red = new Ext.form.Radio ({boxLabel : 'Red',checked : true,groupName : 'color',", script);
-            Assert.Contains("var blue = new Ext.form.Radio ({boxLabel : 'Blue',groupName : 'color',", script);
+            Assert.Contains("var agree = new Ext.form.Checkbox ({boxLabel : 'I\\u0027m in',checked : true,", script);
+            Assert.Contains("var red = new Ext.form.Radio ({boxLabel : 'Red',checked : true,id : 'red',labelSeparator : ':',msgFx : 'normal',name : 'color',", script);
+            Assert.Contains("var blue = new Ext.form.Radio ({boxLabel : 'Blue',id : 'blue',labelSeparator : ':',msgFx : 'normal',name : 'color',", script);
+            Assert.DoesNotContain("groupName", script);
+            // A checkbox on the abstract base.
+            Assert.Contains("var tick = new Ext.form.CheckBox ({boxLabel : 'Tick',checked : true,", script);
         }
 
         [Fact]
         public void HtmlEditorWithoutSourceEdit()
         {
-            Assert.Contains("var body = new Ext.form.HtmlEditor ({enableSourceEdit : false,fieldLabel : 'Body',", PageHost.Script("HtmlEditor.aspx"));
+            Assert.Contains("var body = new Ext.form.HtmlEditor ({enableSourceEdit : false,fieldLabel : 'Body',fontFamilies : ['Arial', 'Tahoma'],", PageHost.Script("HtmlEditor.aspx"));
         }
 
         [Fact]

@@ -8,7 +8,7 @@ namespace MVCnExt.Web.UI.Ext.Tests
         public void GridOnASimpleStoreWithColumnsAndRowSelection()
         {
             string script = PageHost.Script("GridSimple.aspx");
-            Assert.Contains("var grid = new Ext.grid.GridPanel ({autoExpandColumn : 'company',cm : new Ext.grid.ColumnModel([{dataIndex : 'company',header : 'Company',id : 'company',sortable : true,width : 160},", script);
+            Assert.Contains("var grid = new Ext.grid.GridPanel ({autoExpandColumn : 'company',cm : new Ext.grid.ColumnModel([{dataIndex : 'company',header : 'Company\\u0027s name',id : 'company',sortable : true,width : 160},", script);
             Assert.Contains("{dataIndex : 'changed',fixed : true,header : 'Changed',renderer : Ext.util.Format.dateRenderer('m/d/Y'),width : 85}]),", script);
             Assert.Contains("selModel : new Ext.grid.RowSelectionModel ({singleSelect : true}),", script);
             Assert.Contains("store : new Ext.data.SimpleStore ({data : [['3m Co', '9/1 12:00am'], ['Alcoa Inc', '9/1 12:00am']],fields : [{name : 'company',type : 'auto'},{dateFormat : 'n/j h:ia',name : 'changed',type : 'date'}],", script);
@@ -18,6 +18,7 @@ namespace MVCnExt.Web.UI.Ext.Tests
         public void GridOnAStoreWithHttpProxyJsonReaderAndSortInfo()
         {
             string script = PageHost.Script("GridRemote.aspx");
+            Assert.Contains("store : new Ext.data.Store ({dirtyWarningText : 'Your changes will be lost',", script);
             Assert.Contains("proxy : new Ext.data.HttpProxy ({method : 'POST',url : 'quotes.ashx'}),", script);
             Assert.Contains("reader : new Ext.data.JsonReader ({fields : [{mapping : 'p',name : 'price',sortDir : 'DESC',sortType : 'asFloat',type : 'float'},{dateFormat : 'Y-m-d',name : 'changed',type : 'date'}],root : 'rows',totalProperty : 'total'}),", script);
             Assert.Contains("sortInfo : {field: 'price', direction: 'DESC'},", script);
@@ -29,7 +30,7 @@ namespace MVCnExt.Web.UI.Ext.Tests
             string script = PageHost.Script("Readers.aspx");
             Assert.Contains("store : new Ext.data.Store ({data : [['Ann', 31], ['Bob', 42]],", script);
             Assert.Contains("reader : new Ext.data.ArrayReader ({fields : [{name : 'name',type : 'auto'},{name : 'age',type : 'int'}]}),", script);
-            Assert.Contains("reader : new Ext.data.XmlReader ({fields : [{mapping : 'ItemAttributes > Title',name : 'title',type : 'auto'}],record : 'Item',totalRecords : '@total'}),url : 'books.xml',", script);
+            Assert.Contains("reader : new Ext.data.XmlReader ({fields : [{mapping : 'ItemAttributes \\u003e Title',name : 'title',type : 'auto'}],record : 'Item',totalRecords : '@total'}),url : 'books.xml',", script);
         }
 
         [Fact]
@@ -39,7 +40,7 @@ namespace MVCnExt.Web.UI.Ext.Tests
             Assert.Contains("store : new Ext.data.GroupingStore ({data : [['3m Co', 'Manufacturing'], ['Alcoa Inc', 'Manufacturing']],groupField : 'industry',", script);
             Assert.Contains("sortInfo : {field: 'company', direction: 'ASC'},", script);
             // autoFill is a bool; unset depths and scrollOffset are left out.
-            Assert.Contains("view : new Ext.grid.GroupingView ({autoFill : false,groupTextTpl : '{text} ({[values.rs.length]} items)'})});", script);
+            Assert.Contains("view : new Ext.grid.GroupingView ({autoFill : false,emptyText : 'Nothing\\u0027s here',groupTextTpl : '{text} ({[values.rs.length]} items)'})});", script);
         }
 
         [Fact]

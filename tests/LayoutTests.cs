@@ -20,6 +20,9 @@ namespace MVCnExt.Web.UI.Ext.Tests
             string script = PageHost.Script("PanelLayout.aspx");
             Assert.Contains("disabledClass : 'x-off',hideMode : 'offsets',", script);
             Assert.Contains("style : 'margin: 4px',", script);
+            // Text is escaped; plugins is script and goes out as written.
+            Assert.Contains("plugins : new Ext.ux.FitPlugin(),renderTo : 'outer',style : 'margin: 4px',title : 'Outer\\u0027s'});", script);
+            Assert.Contains("var plain = new Ext.Component ({hideMode : 'offsets',plugins : new Ext.ux.FitPlugin()});", script);
         }
 
         [Fact]
@@ -53,9 +56,9 @@ namespace MVCnExt.Web.UI.Ext.Tests
             Assert.Matches(@"<div id=""note_El"">\s*<p id=""noteHtml"">Please fill in</p>", html);
             Assert.Matches(@"<div id=""fieldsetNote_El"">\s*<p id=""fieldsetHtml"">Inside the fieldset</p>", html);
             string script = PageHost.Script("FormPanel.aspx");
-            Assert.Contains("var form1 = new Ext.form.FormPanel ({", script);
+            Assert.Contains("var form1 = new Ext.form.FormPanel ({border : false,hideLabels : false,id : 'form1',itemCls : 'x-wide',items : [", script);
             Assert.Contains("new Ext.form.FieldSet ({id : 'address',itemCls : 'required',items : [", script);
-            Assert.Contains("new Ext.Panel ({contentEl : 'fieldsetNote_El',id : 'fieldsetNote'})],title : 'Address'}),new Ext.Panel ({contentEl : 'note_El',id : 'note'})],renderTo : 'form1'});", script);
+            Assert.Contains("new Ext.Panel ({contentEl : 'fieldsetNote_El',id : 'fieldsetNote'})],title : 'Owner\\u0027s address'}),new Ext.Panel ({contentEl : 'note_El',id : 'note'})],labelWidth : 80,renderTo : 'form1'});", script);
         }
 
         [Fact]
@@ -63,7 +66,7 @@ namespace MVCnExt.Web.UI.Ext.Tests
         {
             string script = PageHost.Script("Json.aspx");
             Assert.Contains("var parts = function () {new Ext.Panel ({id : 'jsonPanel',title : 'Made by JSON'}),new Ext.Button ({", script);
-            Assert.Contains("var configs = {buttons : [{text : 'Bold',toggleHandler : onBold},{arrowHandler : onMore,text : 'More'}],ddGroup : 'org',disabledClass : 'x-off',hideMode : 'offsets',keys : [{ctrl : true,key : 's',shift : false,stopEvent : true}],minText : 'Too small',style : 'color: red',title : 'Config'};configs.title = 'x';", script);
+            Assert.Contains("var configs = {buttons : [{text : 'Bold',toggleHandler : onBold},{arrowHandler : onMore,text : 'More'},{html : '\\u003cb\\u003eNote\\u003c/b\\u003e',plugins : new Ext.ux.FitPlugin(),text : 'It\\u0027s'}],ddGroup : 'org',disabledClass : 'x-off',hideMode : 'offsets',keys : [{ctrl : true,key : 's',shift : false,stopEvent : true}],minText : 'Too small',style : 'color: red',title : 'Config'};configs.title = 'x';", script);
             Assert.True(script.IndexOf("var configs") < script.IndexOf("Ext.onReady("), script);
         }
 

@@ -21,7 +21,7 @@ namespace MVCnExt.Web.UI.Ext.Tests
         [Fact]
         public void SplitButtonWithArrowHandlerAndMenu()
         {
-            Assert.Contains("var save = new Ext.SplitButton ({arrowHandler : onArrow,id : 'save',menu : {items : [new Ext.menu.Item ({text : 'Save as'})]},text : 'Save'});", PageHost.Script("Buttons.aspx"));
+            Assert.Contains("var save = new Ext.SplitButton ({arrowHandler : onArrow,id : 'save',menu : {items : [new Ext.menu.Item ({text : 'Save as'})]},text : 'Save what\\u0027s new'});", PageHost.Script("Buttons.aspx"));
         }
 
         [Fact]
@@ -30,7 +30,7 @@ namespace MVCnExt.Web.UI.Ext.Tests
             string script = PageHost.Script("Menu.aspx");
             Assert.Contains("var menu1 = new Ext.menu.Menu ({items : [new Ext.menu.Item ({handler : onNew,text : 'New'}),", script);
             Assert.Contains("new Ext.menu.CheckItem ({group : 'size',text : 'Small'}),new Ext.menu.CheckItem ({checked : true,group : 'size',text : 'Large'}),", script);
-            Assert.Contains("new Ext.menu.Separator ({}),{text : 'Options'},", script);
+            Assert.Contains("new Ext.menu.Separator ({}),{text : 'User\\u0027s options'},", script);
             Assert.Contains("new Ext.menu.Item ({menu : new Ext.menu.Menu ({items : [new Ext.menu.Item ({menu : new Ext.menu.Menu ({items : [new Ext.menu.Item ({text : 'Deepest'})]}),text : 'Even more'})]}),text : 'More'}),", script);
             Assert.Contains("new Ext.menu.ColorItem ({}),new Ext.menu.DateItem ({}),", script);
             Assert.Contains("],shadow : 'frame'});", script);
@@ -46,8 +46,8 @@ namespace MVCnExt.Web.UI.Ext.Tests
         public void PaletteAndDatePickerWithDatesFromCode()
         {
             string script = PageHost.Script("Pickers.aspx");
-            Assert.Contains("var palette = new Ext.ColorPalette ({id : 'palette',renderTo : 'palette',value : 'FF0000'});", script);
-            Assert.Contains("var picker = new Ext.DatePicker ({id : 'picker',maxDate : new Date(2010, 11, 31),minDate : new Date(2010, 0, 1),renderTo : 'picker'});", script);
+            Assert.Contains("var palette = new Ext.ColorPalette ({colors : ['FF0000', '00FF00'],id : 'palette',renderTo : 'palette',tpl : '\\u003ctpl for=\\u0027.\\u0027\\u003e\\u003ca class=\\u0027color-{.}\\u0027\\u003e", script);
+            Assert.Contains("var picker = new Ext.DatePicker ({id : 'picker',maxDate : new Date(2010, 11, 31),minDate : new Date(2010, 0, 1),renderTo : 'picker',todayText : 'Aujourd\\u0027hui'});", script);
         }
 
         [Fact]

@@ -32,7 +32,7 @@ namespace MVCnExt.Web.UI.Ext.Tests
         public void TreeLoadingFromAUrl()
         {
             string script = PageHost.Script("TreeLoader.aspx");
-            Assert.Contains("loader : new Ext.tree.TreeLoader ({dataUrl : 'nodes.ashx',preloadChildren : true}),", script);
+            Assert.Contains("loader : new Ext.tree.TreeLoader ({dataUrl : 'nodes.ashx?owner=O\\u0027Neil',preloadChildren : true}),", script);
             Assert.Contains("root : new Ext.tree.AsyncTreeNode ({id : 'source',text : 'Files'}),", script);
         }
 

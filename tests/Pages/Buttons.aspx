@@ -13,7 +13,7 @@
       </items>
     </menu>
   </ext:ExtButton>
-  <ext:ExtSplitButton ID="save" runat="server" text="Save" arrowHandler="onArrow">
+  <ext:ExtSplitButton ID="save" runat="server" text="Save what's new" arrowHandler="onArrow">
     <menu>
       <items>
         <ext:ExtMenuItem runat="server" text="Save as" />

@@ -4,7 +4,7 @@
 <body>
 <form runat="server">
   <ext:ExtScriptManager ID="manager" runat="server" />
-  <ext:ExtComboBox ID="state" runat="server" fieldLabel="State" mode="Local" triggerAction="All" displayField="name" valueField="abbr">
+  <ext:ExtComboBox ID="state" runat="server" fieldLabel="State" mode="Local" triggerAction="All" displayField="name" valueField="abbr" valueNotFoundText="Don't know">
     <simpleStore>
       <fields>
         <ext:ExtRecord name="abbr" />

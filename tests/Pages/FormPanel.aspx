@@ -4,10 +4,10 @@
 <body>
 <form runat="server">
   <ext:ExtScriptManager ID="manager" runat="server" />
-  <ext:ExtFormPanel ID="form1" runat="server" renderTo="form1">
+  <ext:ExtFormPanel ID="form1" runat="server" renderTo="form1" labelWidth="80" hideLabels="false" itemCls="x-wide">
     <items>
       <ext:ExtTextField ID="firstName" runat="server" fieldLabel="First name" />
-      <ext:ExtFieldSet ID="address" runat="server" title="Address" itemCls="required">
+      <ext:ExtFieldSet ID="address" runat="server" title="Owner's address" itemCls="required">
         <items>
           <ext:ExtTextField ID="city" runat="server" fieldLabel="City" />
           <ext:ExtPanel ID="fieldsetNote" runat="server"><html><p id="fieldsetHtml">Inside the fieldset</p></html></ext:ExtPanel>

@@ -6,7 +6,7 @@
   <ext:ExtScriptManager ID="manager" runat="server" />
   <ext:ExtGridPanel ID="grid" runat="server">
     <store>
-      <ext:ExtStore remoteSort="true">
+      <ext:ExtStore remoteSort="true" dirtyWarningText="Your changes will be lost">
         <proxy>
           <ext:ExtHttpProxy url="quotes.ashx" method="POST" />
         </proxy>

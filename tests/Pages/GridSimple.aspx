@@ -13,7 +13,7 @@
       <data>[['3m Co', '9/1 12:00am'], ['Alcoa Inc', '9/1 12:00am']]</data>
     </simpleStore>
     <cm>
-      <ext:ExtColumn columnID="company" header="Company" width="160" sortable="true" dataIndex="company" />
+      <ext:ExtColumn columnID="company" header="Company's name" width="160" sortable="true" dataIndex="company" />
       <ext:ExtColumn header="Changed" width="85" isfixed="true" dataIndex="changed">
         <renderer dateRenderer="m/d/Y" />
       </ext:ExtColumn>

@@ -4,7 +4,7 @@
 <body>
 <form runat="server">
   <ext:ExtScriptManager ID="manager" runat="server" />
-  <ext:ExtHTMLEditor ID="body" runat="server" fieldLabel="Body" enableSourceEdit="false" />
+  <ext:ExtHTMLEditor ID="body" runat="server" fieldLabel="Body" enableSourceEdit="false" fontFamilies="['Arial', 'Tahoma']" />
 </form>
 </body>
 </html>

@@ -6,6 +6,7 @@
         item.keys.Add(new MVCnExt.Web.UI.Ext.ExtItem { key = "s", ctrl = true, shift = false, stopEvent = true });
         item.buttons.Add(new MVCnExt.Web.UI.Ext.ExtItem { text = "Bold", toggleHandler = "onBold" });
         item.buttons.Add(new MVCnExt.Web.UI.Ext.ExtItem { text = "More", arrowHandler = "onMore" });
+        item.buttons.Add(new MVCnExt.Web.UI.Ext.ExtItem { text = "It's", plugins = "new Ext.ux.FitPlugin()", html = new CompiledTemplateBuilder(c => c.Controls.Add(new LiteralControl("<b>Note</b>"))) });
         configs.xtype.Add(item);
         configs.script = new MVCnExt.Web.UI.Ext.ExtScript { text = "configs.title = 'x';" };
     }

@@ -10,7 +10,7 @@
       <ext:ExtMenuCheckItem runat="server" text="Small" group="size" />
       <ext:ExtMenuCheckItem runat="server" text="Large" group="size" Checked="true" />
       <ext:ExtMenuSeparator runat="server" />
-      <ext:ExtMenuTextItem runat="server" text="Options" />
+      <ext:ExtMenuTextItem runat="server" text="User's options" />
       <ext:ExtMenuItem runat="server" text="More">
         <menu>
           <items>

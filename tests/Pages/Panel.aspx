@@ -1,4 +1,22 @@
 <%@ Page Language="C#" %>
+<%@ Import Namespace="System.Collections.Generic" %>
+<script runat="server">
+    // A panel of the page's own that needs a script of the application.
+    public class AppPanel : MVCnExt.Web.UI.Ext.ExtPanel
+    {
+        public override List<ScriptReference> GetScriptReferences()
+        {
+            List<ScriptReference> references = base.GetScriptReferences();
+            references.Add(new ScriptReference("~/Scripts/app.js"));
+            return references;
+        }
+    }
+
+    void Page_Load(object sender, EventArgs e)
+    {
+        Form.Controls.Add(new AppPanel { ID = "appPanel" });
+    }
+</script>
 <html>
 <head runat="server"><title>Panel</title></head>
 <body>

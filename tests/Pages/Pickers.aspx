@@ -4,6 +4,7 @@
     {
         picker.minDate = new DateTime(2010, 1, 1);
         picker.maxDate = new DateTime(2010, 12, 31);
+        palette.tpl = "<tpl for='.'><a class='color-{.}'><em>{.}</em></a></tpl>";
     }
 </script>
 <html>
@@ -11,8 +12,8 @@
 <body>
 <form runat="server">
   <ext:ExtScriptManager ID="manager" runat="server" />
-  <ext:ExtColorPalette ID="palette" runat="server" value="FF0000" renderTo="palette" />
-  <ext:ExtDatePicker ID="picker" runat="server" renderTo="picker" />
+  <ext:ExtColorPalette ID="palette" runat="server" value="FF0000" colors="['FF0000', '00FF00']" renderTo="palette" />
+  <ext:ExtDatePicker ID="picker" runat="server" renderTo="picker" todayText="Aujourd'hui" />
 </form>
 </body>
 </html>

@@ -9,7 +9,7 @@
       <ext:ExtTreeNode id="source" text="Files" />
     </root>
     <loader>
-      <ext:ExtTreeLoader dataUrl="nodes.ashx" preloadChildren="true" />
+      <ext:ExtTreeLoader dataUrl="nodes.ashx?owner=O'Neil" preloadChildren="true" />
     </loader>
   </ext:ExtTreePanel>
   <ext:ExtTreeSorter ID="sorter" runat="server" targetID="tree" folderSort="true" dir="desc" caseSensitive="false" sortType="function(n){ return n.text; }" />
