@@ -23,7 +23,9 @@ namespace MVCnExt.Web.UI.Ext {
 
 
         public override List<ScriptReference> GetScriptReferences() {
-            return base.GetScriptReferences();
+            List<ScriptReference> references = base.GetScriptReferences();
+            references.AddRange(_references);
+            return references;
         }
 
         public override IList<ScriptDescriptor> GetScriptDescriptors() {

@@ -222,7 +222,6 @@ namespace MVCnExt.Web.UI.Ext
         [Description("The minimum height in pixels of the dropdown list when the list is constrained by its distance to the viewport edges (defaults to 90).")]
         public Unit? minHeight { get; set; }
 
-        [DefaultValue(4)]
         [Description("The minimum number of characters the user must type before autocomplete and typeahead activate (defaults to 4 if remote or 0 if local, does not apply if editable = false).")]
         public string minChars { get; set; }
 
@@ -236,7 +235,6 @@ namespace MVCnExt.Web.UI.Ext
         [Description("If greater than 0, a paging toolbar is displayed in the footer of the dropdown list and the filter queries will execute with page addToStart and limit parameters. Only applies when mode = 'remote' (defaults to 0).")]
         public int? pageSize { get; set; }
 
-        [DefaultValue(500)]
         [Description("The length of time in milliseconds to delay between the addToStart of typing and sending the query to filter the dropdown list (defaults to 500 if mode = 'remote' or 10 if mode = 'local').")]
         public string queryDelay { get; set; }
 

@@ -33,7 +33,9 @@ namespace MVCnExt.Web.UI.Ext
         /// </summary>
         public override List<ScriptReference> GetScriptReferences()
         {
-            return base.GetScriptReferences();
+            List<ScriptReference> references = base.GetScriptReferences();
+            references.AddRange(_references);
+            return references;
         }
 
         /// <summary>

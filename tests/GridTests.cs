@@ -39,8 +39,8 @@ namespace MVCnExt.Web.UI.Ext.Tests
             string script = PageHost.Script("Grouping.aspx");
             Assert.Contains("store : new Ext.data.GroupingStore ({data : [['3m Co', 'Manufacturing'], ['Alcoa Inc', 'Manufacturing']],groupField : 'industry',", script);
             Assert.Contains("sortInfo : {field: 'company', direction: 'ASC'},", script);
-            // autoFill is a bool; unset depths and scrollOffset are left out.
-            Assert.Contains("view : new Ext.grid.GroupingView ({autoFill : false,emptyText : 'Nothing\\u0027s here',groupTextTpl : '{text} ({[values.rs.length]} items)'})});", script);
+            // autoFill and deferEmptyText are bools; unset depths and scrollOffset are left out.
+            Assert.Contains("view : new Ext.grid.GroupingView ({autoFill : false,deferEmptyText : false,emptyText : 'Nothing\\u0027s here',groupTextTpl : '{text} ({[values.rs.length]} items)'})});", script);
         }
 
         [Fact]

@@ -20,7 +20,7 @@
       </ext:ExtGroupingStore>
     </store>
     <view>
-      <ext:ExtGroupingView autoFill="false" emptyText="Nothing's here" groupTextTpl="{text} ({[values.rs.length]} items)" />
+      <ext:ExtGroupingView autoFill="false" deferEmptyText="false" emptyText="Nothing's here" groupTextTpl="{text} ({[values.rs.length]} items)" />
     </view>
   </ext:ExtGridPanel>
 </form>
