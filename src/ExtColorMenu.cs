@@ -72,11 +72,11 @@ namespace MVCnExt.Web.UI.Ext
         public string GetMenuItemScript()
         {
             ScriptControlDescriptorBase _baseDesc = (ScriptControlDescriptorBase)GetScriptDescriptors()[0];
-            ExtScriptControlDescriptor _plJs = new ExtScriptControlDescriptor("Ext.menu.ColorMenu", string.IsNullOrEmpty(this.ID) ? "ctl00" : this.ID);
-            _plJs.AddPropertyBase("text", text.ToJsString());
-            _plJs.AddPropertyBase("menu", _baseDesc.WriteScript(ScriptType.NewOnly));
+            ExtScriptControlDescriptor _itemDesc = new ExtScriptControlDescriptor("Ext.menu.ColorMenu", string.IsNullOrEmpty(this.ID) ? "ctl00" : this.ID);
+            _itemDesc.AddPropertyBase("text", text.ToJsString());
+            _itemDesc.AddPropertyBase("menu", _baseDesc.WriteScript(ScriptType.NewOnly));
 
-            return _plJs.WriteScript(ScriptType.ConfigOnly);
+            return _itemDesc.WriteScript(ScriptType.ConfigOnly);
         }
 
         #endregion

@@ -98,16 +98,14 @@ namespace MVCnExt.Web.UI.Ext
             if (items.Count == 0) return;
             for (int i = 0; i < items.Count; i++)
             {
-                var nItem = items[i];
-                var pi = nItem.GetType().GetProperty("items");
-                if (pi != null)
-                    InstantiateTemplate<T>((List<T>)pi.GetValue(items[i], null));
+                var itemsProperty = items[i].GetType().GetProperty("items");
+                if (itemsProperty != null)
+                    InstantiateTemplate<T>((List<T>)itemsProperty.GetValue(items[i], null));
 
-                var fnItem = items[i];
-                var pi2 = fnItem.GetType().GetProperty("html");
-                if(pi2 != null)
+                var htmlProperty = items[i].GetType().GetProperty("html");
+                if(htmlProperty != null)
                 {
-                    var iTemplate = (ITemplate)pi2.GetValue(items[i], null);
+                    var iTemplate = (ITemplate)htmlProperty.GetValue(items[i], null);
                     // An item with no template is skipped, and no container is created for it.
                     if (iTemplate == null)
                         continue;

@@ -63,7 +63,7 @@ namespace MVCnExt.Web.UI.Ext
         private ScriptManagerBase _manager;
         private List<ClientEvent> _events = new List<ClientEvent>();
         #endregion
-        #region Ope
+        #region Methods
         protected internal ScriptManagerBase ScriptManager
         {
             get

@@ -57,12 +57,12 @@ namespace MVCnExt.Web.UI.Ext
             // Without a picker no "picker" key is written and the client builds its own default.
             if (picker != null)
             {
-                ScriptControlDescriptorBase pickerScrip =(ScriptControlDescriptorBase)picker.GetScriptDescriptors()[0];
+                ScriptControlDescriptorBase pickerDesc =(ScriptControlDescriptorBase)picker.GetScriptDescriptors()[0];
                 // The picker's references are collected so the page loads its scripts along with
                 // the menu.
                 _references.AddRange(picker.GetScriptReferences());
                 // ConfigOnly embeds the picker as a plain config object inside this menu's config.
-                instanceProperties.AddPropertyBase("picker", pickerScrip.WriteScript( ScriptType.ConfigOnly));
+                instanceProperties.AddPropertyBase("picker", pickerDesc.WriteScript( ScriptType.ConfigOnly));
             }
 
             #endregion

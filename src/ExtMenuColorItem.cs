@@ -35,9 +35,9 @@ namespace MVCnExt.Web.UI.Ext
             {
                 // The palette is written as a plain config object (ConfigOnly), not a constructor
                 // call, and its script references are collected for this item.
-                var thisDescriptor = (ScriptControlDescriptorBase)this.palette.GetScriptDescriptors()[0];
+                var paletteDescriptor = (ScriptControlDescriptorBase)this.palette.GetScriptDescriptors()[0];
                 _references.AddRange(this.palette.GetScriptReferences());
-                descriptor.AddPropertyBase("palette", thisDescriptor.WriteScript(ScriptType.ConfigOnly));
+                descriptor.AddPropertyBase("palette", paletteDescriptor.WriteScript(ScriptType.ConfigOnly));
 
             }
 

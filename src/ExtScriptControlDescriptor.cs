@@ -31,9 +31,9 @@ namespace MVCnExt.Web.UI.Ext
         public override string WriteScript(ScriptType scriptType)
         {
             StringBuilder sb = new StringBuilder();
-            object xtype;
-            _properties.TryGetValue("xtype", out xtype);
-            if (xtype != null)
+            object value;
+            _properties.TryGetValue("xtype", out value);
+            if (value != null)
             {
                 scriptType = ScriptType.ConfigOnly;
             }
@@ -47,9 +47,9 @@ namespace MVCnExt.Web.UI.Ext
             // becomes the first constructor argument, as in "new T (target,{...})".
             if (Overloaded)
             {
-                _properties.TryGetValue("targetID", out xtype);
+                _properties.TryGetValue("targetID", out value);
                 _properties.Remove("targetID");
-                sb.AppendFormat("new {0} ({1},{{", this.Type, xtype);
+                sb.AppendFormat("new {0} ({1},{{", this.Type, value);
             }
             else if (scriptType != ScriptType.ConfigOnly)
             {
@@ -146,7 +146,7 @@ namespace MVCnExt.Web.UI.Ext
                     // other unit falls through and is quoted, so 50% gives '50%'.
                     if (u.Type == UnitType.Pixel)
                     {
-                        return ((Unit)value).Value.ToString("########0");
+                        return u.Value.ToString("########0");
                     }
                     break;
                 default:

@@ -52,8 +52,8 @@ namespace MVCnExt.Web.UI.Ext
 
             StringBuilder script = new StringBuilder();
 
-            string blankSpurl = ClientScript.GetWebResourceUrl(typeof(ExtComponent), "MVCnExt.Web.UI.Ext.Scripts.resources.images.default.s.gif");
-            script.AppendFormat("Ext.BLANK_IMAGE_URL =\"{0}\";", blankSpurl);
+            string blankImageUrl = ClientScript.GetWebResourceUrl(typeof(ExtComponent), "MVCnExt.Web.UI.Ext.Scripts.resources.images.default.s.gif");
+            script.AppendFormat("Ext.BLANK_IMAGE_URL =\"{0}\";", blankImageUrl);
 
             script.Append("Ext.QuickTips.init();");
 
@@ -143,7 +143,7 @@ namespace MVCnExt.Web.UI.Ext
 
         internal static void RegisterFrameworkStyles(ClientScriptManagerBase ClientScript)
         {
-            string theme = ClientScript.GetWebResourceUrl(typeof(ExtPanel), String.Format("MVCnExt.Web.UI.Ext.Scripts.resources.css.ext-all.css"));
+            string theme = ClientScript.GetWebResourceUrl(typeof(ExtPanel), "MVCnExt.Web.UI.Ext.Scripts.resources.css.ext-all.css");
             ClientScript.RegisterClientCssInclude(typeof(ExtPanel), "_extallcss", theme);
         }
 

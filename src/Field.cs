@@ -126,10 +126,10 @@ namespace MVCnExt.Web.UI.Ext
                 {
                     // The lookup uses the runtime type's property descriptors, matched by name.
                     System.ComponentModel.AttributeCollection attribs = System.ComponentModel.TypeDescriptor.GetProperties(this)[name].Attributes;
-                    System.ComponentModel.DefaultValueAttribute myAttribute = (System.ComponentModel.DefaultValueAttribute)attribs[typeof(System.ComponentModel.DefaultValueAttribute)];
-                    if(myAttribute!=null)
+                    System.ComponentModel.DefaultValueAttribute defaultValueAttribute = (System.ComponentModel.DefaultValueAttribute)attribs[typeof(System.ComponentModel.DefaultValueAttribute)];
+                    if(defaultValueAttribute!=null)
                     {
-                        value = myAttribute.Value;
+                        value = defaultValueAttribute.Value;
                     }
                 }
 

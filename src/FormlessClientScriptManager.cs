@@ -29,21 +29,21 @@ namespace MVCnExt.Web.UI.Ext {
             Type[] paramTypes = new Type[] { typeof(HtmlTextWriter) };
             // These non-public ClientScriptManager methods are looked up by reflection, by .NET's
             // names and then by Mono's, and they take only the writer.
-            MethodInfo h3m = t.GetMethod("RenderClientScriptBlocks", BindingFlags.NonPublic | BindingFlags.Instance, null, paramTypes, null) ?? t.GetMethod("WriteClientScriptBlocks", BindingFlags.NonPublic | BindingFlags.Instance, null, paramTypes, null);
-            MethodInfo h4m = t.GetMethod("RenderClientStartupScripts", BindingFlags.NonPublic | BindingFlags.Instance, null, paramTypes, null) ?? t.GetMethod("WriteStartupScriptBlocks", BindingFlags.NonPublic | BindingFlags.Instance, null, paramTypes, null);
-            MethodInfo h5m = t.GetMethod("RenderArrayDeclares", BindingFlags.NonPublic | BindingFlags.Instance, null, paramTypes, null) ?? t.GetMethod("WriteArrayDeclares", BindingFlags.NonPublic | BindingFlags.Instance, null, paramTypes, null);
-            object[] objArr = { output };
+            MethodInfo renderScriptBlocks = t.GetMethod("RenderClientScriptBlocks", BindingFlags.NonPublic | BindingFlags.Instance, null, paramTypes, null) ?? t.GetMethod("WriteClientScriptBlocks", BindingFlags.NonPublic | BindingFlags.Instance, null, paramTypes, null);
+            MethodInfo renderStartupScripts = t.GetMethod("RenderClientStartupScripts", BindingFlags.NonPublic | BindingFlags.Instance, null, paramTypes, null) ?? t.GetMethod("WriteStartupScriptBlocks", BindingFlags.NonPublic | BindingFlags.Instance, null, paramTypes, null);
+            MethodInfo renderArrayDeclares = t.GetMethod("RenderArrayDeclares", BindingFlags.NonPublic | BindingFlags.Instance, null, paramTypes, null) ?? t.GetMethod("WriteArrayDeclares", BindingFlags.NonPublic | BindingFlags.Instance, null, paramTypes, null);
+            object[] args = { output };
 
             // The order is script blocks, then array declarations, then startup scripts.
-            h3m.Invoke(csm, objArr);
-            h5m.Invoke(csm, objArr);
-            h4m.Invoke(csm, objArr);
+            renderScriptBlocks.Invoke(csm, args);
+            renderArrayDeclares.Invoke(csm, args);
+            renderStartupScripts.Invoke(csm, args);
 
             ListDictionary css = base.GetClientCssIncludes();
-            foreach (String k in css.Values) {
+            foreach (String url in css.Values) {
                 output.AddAttribute(HtmlTextWriterAttribute.Rel, "stylesheet");
                 output.AddAttribute(HtmlTextWriterAttribute.Type, "text/css");
-                output.AddAttribute(HtmlTextWriterAttribute.Href, k);
+                output.AddAttribute(HtmlTextWriterAttribute.Href, url);
                 output.RenderBeginTag(HtmlTextWriterTag.Link);
                 output.RenderEndTag();
             }
