@@ -113,8 +113,7 @@ namespace MVCnExt.Web.UI.Ext
 
         public virtual bool IsClientCssIncludeRegistered(Type type, string key)
         {
-            ScriptKey key2 = new ScriptKey(type, key, true);
-            return this.IsClientCssIncludeRegistered(key2);
+            return this.IsClientCssIncludeRegistered(new ScriptKey(type, key, true));
         }
 
         public virtual bool IsClientCssIncludeRegistered(string key)
@@ -126,8 +125,7 @@ namespace MVCnExt.Web.UI.Ext
 
         public virtual void RegisterClientCssInclude(Type type, string key, string url)
         {
-            ScriptKey key2 = new ScriptKey(type, key, true);
-            this.RegisterClientCssInclude(key2, url);
+            this.RegisterClientCssInclude(new ScriptKey(type, key, true), url);
         }
 
         public virtual void RegisterClientCssInclude(string key, string url)

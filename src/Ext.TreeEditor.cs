@@ -44,7 +44,7 @@ namespace MVCnExt.Web.UI.Ext {
                     desc.AddPropertyBase("targetID", string.Format("Ext.getCmp('{0}')", targetID));
                 }
                 else {
-                    desc.AddPropertyBase("targetID", string.Format("{0}", GetControlID(targetID)));
+                    desc.AddPropertyBase("targetID", GetControlID(targetID));
                 }
             }
 

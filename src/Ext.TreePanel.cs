@@ -71,7 +71,7 @@ namespace MVCnExt.Web.UI.Ext {
 
             { //root
                 if (root != null && root.Count != 0) {
-                    StringBuilder e = new StringBuilder(@"");
+                    StringBuilder e = new StringBuilder();
                     for (int j = 0; j < root.Count; j++) {
                         if (j != 0) {
                             e.Append(",");
@@ -83,14 +83,13 @@ namespace MVCnExt.Web.UI.Ext {
                         e.Append(((ExtScriptControlDescriptor)sdl[0]).WriteScript(ScriptType.NewOnly));
                     }
 
-                    e.Append(@"");
                     d.AddPropertyBase("root", e);
                 }
             }
 
             { //loader
                 if (loader != null && loader.Count != 0) {
-                    StringBuilder lb = new StringBuilder(@"");
+                    StringBuilder lb = new StringBuilder();
                     for (int k = 0; k < loader.Count; k++) {
                         if (k != 0) {
                             lb.Append(",");
@@ -102,7 +101,6 @@ namespace MVCnExt.Web.UI.Ext {
                         lb.Append(((ExtScriptControlDescriptor)ldl[0]).WriteScript(ScriptType.NewOnly));
                     }
 
-                    lb.Append(@"");
                     d.AddPropertyBase("loader", lb);
                 }
             }

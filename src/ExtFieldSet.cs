@@ -122,7 +122,7 @@ namespace MVCnExt.Web.UI.Ext
                     if (i != 0) { sb.Append(","); }
                     // Values are always emitted as quoted strings, so numbers and booleans reach
                     // the client as text.
-                    sb.AppendFormat("{0}", String.Format("{0} : {1}", this.defaults[i].name, this.defaults[i].value.ToJsString()));
+                    sb.AppendFormat("{0} : {1}", this.defaults[i].name, this.defaults[i].value.ToJsString());
                 }
                 
                 sb.Append("}");

@@ -79,7 +79,7 @@ namespace MVCnExt.Web.UI.Ext
             // block reads this one, so each can add its own data entry.
             if (this.data != null && !String.IsNullOrEmpty(this.data.Description))
             {
-                descriptor.AddPropertyBase("data", this.data.Description.ToString().Trim().Replace(Environment.NewLine, ""));
+                descriptor.AddPropertyBase("data", this.data.Description.Trim().Replace(Environment.NewLine, ""));
             }
 
             return list;

@@ -25,7 +25,6 @@ namespace MVCnExt.Web.UI.Ext
         private List<ExtTreeNode> _children = new List<ExtTreeNode>();
         private List<ExtTreeNode> _root = new List<ExtTreeNode>();
         private List<ExtTreeLoader> _loader = new List<ExtTreeLoader>();
-        private string _shadow;
         private object _activeItem;
 
         /// <summary>
@@ -413,7 +412,7 @@ namespace MVCnExt.Web.UI.Ext
             if (root != null && root.Count > 0)
             {
                 //root node
-                StringBuilder sb = new StringBuilder(@"");
+                StringBuilder sb = new StringBuilder();
                 for (int i = 0; i < root.Count; i++)
                 {
                     if (i != 0)
@@ -424,7 +423,6 @@ namespace MVCnExt.Web.UI.Ext
                     _references.AddRange(nodeReferences);
                     sb.Append(((ExtScriptControlDescriptor)nodeDescriptors[0]).WriteScript(ScriptType.ConfigOnly));
                 }
-                sb.Append(@"");
                 descriptor.AddPropertyBase("root", sb);
             }
             // Written the same way as root, as bare comma-joined configs with no enclosing
@@ -432,7 +430,7 @@ namespace MVCnExt.Web.UI.Ext
             if (loader != null && loader.Count > 0)
             {
                 //loader node
-                StringBuilder sb = new StringBuilder(@"");
+                StringBuilder sb = new StringBuilder();
                 for (int i = 0; i < loader.Count; i++)
                 {
                     if (i != 0)
@@ -443,7 +441,6 @@ namespace MVCnExt.Web.UI.Ext
                     _references.AddRange(nodeReferences);
                     sb.Append(((ExtScriptControlDescriptor)nodeDescriptors[0]).WriteScript(ScriptType.ConfigOnly));
                 }
-                sb.Append(@"");
                 descriptor.AddPropertyBase("loader", sb);
             }
             // tbar is written as one object of name/value pairs, not as an array. Every value is
@@ -543,11 +540,11 @@ namespace MVCnExt.Web.UI.Ext
             // script, for example "300" gives 300.
             if (!string.IsNullOrEmpty(width))
             {
-                descriptor.AddPropertyBase("width", string.Format("{0}", width));
+                descriptor.AddPropertyBase("width", width);
             }
             if (!string.IsNullOrEmpty(height))
             {
-                descriptor.AddPropertyBase("height", string.Format("{0}", height));
+                descriptor.AddPropertyBase("height", height);
             }
             return descriptors;
         }

@@ -104,7 +104,6 @@ namespace MVCnExt.Web.UI.Ext
             //get Ext.Script
             if (this.script != null && string.IsNullOrEmpty(this.script.text) == false)
             {
-                controlScript = new StringBuilder();
                 // After an assignment the script starts a statement of its own.
                 if (this.component.Count > 0 || this.xtype.Count > 0)
                 {
@@ -150,7 +149,6 @@ namespace MVCnExt.Web.UI.Ext
                     InstantiateTemplate((List<T>)itemsPI.GetValue(items[i], null));
                 }
 
-                item = items[i];
                 PropertyInfo htmlPI = item.GetType().GetProperty("html");
                 if (htmlPI != null)
                 {

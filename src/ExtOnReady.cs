@@ -22,9 +22,6 @@ namespace MVCnExt.Web.UI.Ext {
                 l.Add(new ExtScriptControlDescriptor("Ext.util.Observable", this.ClientID, this.ID));
             }
 
-            ScriptControlDescriptorBase d = (ScriptControlDescriptorBase)l[0];
-
-
             return l;
         }
     }

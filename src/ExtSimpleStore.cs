@@ -67,7 +67,7 @@ namespace MVCnExt.Web.UI.Ext
             // from Environment.NewLine stays in place.
             if (this.data != null && !string.IsNullOrEmpty(this.data.Description))
             {
-                descriptor.AddPropertyBase("data", this.data.Description.ToString().Trim().Replace(Environment.NewLine, ""));
+                descriptor.AddPropertyBase("data", this.data.Description.Trim().Replace(Environment.NewLine, ""));
             }
             return descriptors;
         }

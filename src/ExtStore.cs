@@ -176,7 +176,7 @@ namespace MVCnExt.Web.UI.Ext
 
             if (this.proxy != null && this.proxy.Count > 0)
 			{
-				StringBuilder builder = new StringBuilder("");
+				StringBuilder builder = new StringBuilder();
 
 				for (int i = 0; i < this.proxy.Count; i++)
 				{
@@ -189,14 +189,13 @@ namespace MVCnExt.Web.UI.Ext
 					builder.Append(((ExtScriptControlDescriptor)r[0]).WriteScript(ScriptType.NewOnly));
 				}
 
-				builder.Append("");
 				descriptor.AddPropertyBase("proxy", builder);
 			}
 
 
 			if (this.reader != null && this.reader.Count > 0)
 			{
-				StringBuilder builder = new StringBuilder("");
+				StringBuilder builder = new StringBuilder();
 
 				for (int i = 0; i < this.reader.Count; i++)
 				{
@@ -209,7 +208,6 @@ namespace MVCnExt.Web.UI.Ext
 					builder.Append(((ExtScriptControlDescriptor)r[0]).WriteScript(ScriptType.NewOnly));
 				}
 
-				builder.Append("");
 				descriptor.AddPropertyBase("reader", builder);
 			}
 
@@ -226,7 +224,7 @@ namespace MVCnExt.Web.UI.Ext
             // becomes [[1,'a']].
             if (this.data != null && !String.IsNullOrEmpty(this.data.Description))
             {
-                descriptor.AddPropertyBase("data", this.data.Description.ToString().Trim().Replace(Environment.NewLine, ""));
+                descriptor.AddPropertyBase("data", this.data.Description.Trim().Replace(Environment.NewLine, ""));
             }
 
 			return list;

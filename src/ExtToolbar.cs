@@ -52,8 +52,8 @@ namespace MVCnExt.Web.UI.Ext
                         itemsArray.Append(",");
                     }
 
-                    IList<ScriptDescriptor> _scriptDescriptors = ((ExtComponent)items[i]).GetScriptDescriptors();
-                    List<ScriptReference> _scriptReferences = ((ExtComponent)items[i]).GetScriptReferences();
+                    IList<ScriptDescriptor> _scriptDescriptors = items[i].GetScriptDescriptors();
+                    List<ScriptReference> _scriptReferences = items[i].GetScriptReferences();
                     _references.AddRange(_scriptReferences);
 
 

@@ -84,7 +84,7 @@ namespace MVCnExt.Web.UI.Ext
                 {
                     // Written without ToJsString, so whatever GetControlID returns is placed
                     // directly into the script.
-                    instanceProperties.AddPropertyBase("targetID", string.Format("{0}", GetControlID(targetID)));
+                    instanceProperties.AddPropertyBase("targetID", GetControlID(targetID));
                 }
             }
 			#endregion

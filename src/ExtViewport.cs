@@ -98,8 +98,8 @@ namespace MVCnExt.Web.UI.Ext
 
                     // Each child builds its descriptors and references at this point, so its
                     // output reflects its state now.
-                    IList<ScriptDescriptor> _scriptDescriptors = ((ExtComponent)items[i]).GetScriptDescriptors();
-                    List<ScriptReference> _scriptReferences = ((ExtComponent)items[i]).GetScriptReferences();
+                    IList<ScriptDescriptor> _scriptDescriptors = items[i].GetScriptDescriptors();
+                    List<ScriptReference> _scriptReferences = items[i].GetScriptReferences();
                     _references.AddRange(_scriptReferences);
 
 
@@ -149,7 +149,6 @@ namespace MVCnExt.Web.UI.Ext
             // InstantiateTemplate.
             base.CreateChildControls();
 
-            Type type = items.GetType();
             InstantiateTemplate<ExtComponent>(items);
         }
 

@@ -128,7 +128,7 @@ namespace MVCnExt.Web.UI.Ext
 			// literal. Each proxy must return at least one descriptor, because r[0] is read.
 			if (this.proxy != null && this.proxy.Count > 0)
 			{
-				StringBuilder builder = new StringBuilder("");
+				StringBuilder builder = new StringBuilder();
 
 				for (int i = 0; i < this.proxy.Count; i++)
 				{
@@ -141,7 +141,6 @@ namespace MVCnExt.Web.UI.Ext
 					builder.Append(((ExtScriptControlDescriptor)r[0]).WriteScript(ScriptType.NewOnly));
 				}
 
-				builder.Append("");
 				descriptor.AddPropertyBase("proxy", builder);
 			}
 
@@ -150,7 +149,7 @@ namespace MVCnExt.Web.UI.Ext
 			// must return at least one descriptor.
 			if (this.reader != null && this.reader.Count > 0)
 			{
-				StringBuilder builder = new StringBuilder("");
+				StringBuilder builder = new StringBuilder();
 
 				for (int i = 0; i < this.reader.Count; i++)
 				{
@@ -163,7 +162,6 @@ namespace MVCnExt.Web.UI.Ext
 					builder.Append(((ExtScriptControlDescriptor)r[0]).WriteScript(ScriptType.NewOnly));
 				}
 
-				builder.Append("");
 				descriptor.AddPropertyBase("reader", builder);
 			}
 
