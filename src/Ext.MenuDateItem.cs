@@ -10,8 +10,9 @@ namespace MVCnExt.Web.UI.Ext {
 
         List<ScriptReference> _references = new List<ScriptReference>();
         public override List<ScriptReference> GetScriptReferences() {
-            _references.AddRange(base.GetScriptReferences());
-            return _references;
+            List<ScriptReference> references = base.GetScriptReferences();
+            references.AddRange(_references);
+            return references;
         }
 
         /// <summary>

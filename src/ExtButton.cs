@@ -15,9 +15,9 @@ namespace MVCnExt.Web.UI.Ext
     public class ExtButton : ExtComponent
     {
         /// <summary>
-        /// This list is kept per instance. The base references are appended on each call to
-        /// GetScriptReferences. The menu's references are appended only while GetScriptDescriptors
-        /// runs, so they appear in the list only after descriptors have been built.
+        /// This list is kept per instance. GetScriptReferences returns the base references followed
+        /// by it. The menu's references are appended only while GetScriptDescriptors runs, so they
+        /// appear only after descriptors have been built.
         /// </summary>
         private List<ScriptReference> _references = new List<ScriptReference>();
 
@@ -30,8 +30,9 @@ namespace MVCnExt.Web.UI.Ext
         /// <returns>ScriptReferences</returns>
         public override List<ScriptReference> GetScriptReferences()
         {
-            _references.AddRange(base.GetScriptReferences());
-            return _references;
+            List<ScriptReference> references = base.GetScriptReferences();
+            references.AddRange(_references);
+            return references;
         }
 
         /// <summary>

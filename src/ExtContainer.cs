@@ -37,8 +37,9 @@ namespace MVCnExt.Web.UI.Ext
         #region Overriden Methods
         public override List<ScriptReference> GetScriptReferences()
         {
-            _references.AddRange(base.GetScriptReferences());
-            return _references;
+            List<ScriptReference> references = base.GetScriptReferences();
+            references.AddRange(_references);
+            return references;
         }
         #endregion
 

@@ -28,10 +28,11 @@ namespace MVCnExt.Web.UI.Ext
         /// <returns></returns>
         public override List<ScriptReference> GetScriptReferences()
         {
-            // The base references are appended to whatever the picker descriptor pass has already
+            // The base references come first, then whatever the picker descriptor pass has already
             // added; calling order decides whether the picker's references are included.
-            _references.AddRange(base.GetScriptReferences());
-            return _references;
+            List<ScriptReference> references = base.GetScriptReferences();
+            references.AddRange(_references);
+            return references;
         }
 
         #endregion

@@ -64,14 +64,15 @@ namespace MVCnExt.Web.UI.Ext
 
                 if (value != null)
                 {
-                    // A DateTime becomes a client Date; bool? and int? values and the disabledDays
-                    // array go through unquoted. Other strings are wrapped in single quotes.
+                    // A DateTime becomes a client Date; bool? and int? values, the disabledDays,
+                    // dayNames and monthNames arrays and the disabledDatesRE RegExp go through
+                    // unquoted. Other strings are wrapped in single quotes.
                     if (value is DateTime)
                     {
                         DateTime date = (DateTime)value;
                         descriptor.AddPropertyBase(configOption, string.Format("new Date({0}, {1}, {2})", date.Year, date.Month - 1, date.Day));
                     }
-                    else if (value is string == false || configOption == "disabledDays")
+                    else if (value is string == false || configOption == "disabledDays" || configOption == "dayNames" || configOption == "monthNames" || configOption == "disabledDatesRE")
                     {
                         descriptor.AddPropertyBase(configOption, value);
                     }

@@ -34,7 +34,7 @@ namespace MVCnExt.Web.UI.Ext
         public override List<ScriptReference> GetScriptReferences()
         {
             List<ScriptReference> references = base.GetScriptReferences();
-
+            references.AddRange(_references);
             return references;
         }
 

@@ -21,14 +21,15 @@ namespace MVCnExt.Web.UI.Ext
         private List<ExtComponent> _buttons = new List<ExtComponent>();
         /// <summary>
         /// Collects the references of the items and buttons during GetScriptDescriptors.
-        /// GetScriptReferences returns only the base list, so these collected references are not
-        /// included in what it returns.
+        /// GetScriptReferences returns the base list followed by these collected references.
         /// </summary>
         private List<ScriptReference> _references = new List<ScriptReference>();
         #region GetScriptReferences
         public override List<ScriptReference> GetScriptReferences()
         {
-            return base.GetScriptReferences();
+            List<ScriptReference> references = base.GetScriptReferences();
+            references.AddRange(_references);
+            return references;
         }
         #endregion
         #region GetScriptDescriptors

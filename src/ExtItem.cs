@@ -296,6 +296,7 @@ namespace MVCnExt.Web.UI.Ext
                 "anchor",
                 "labelWidth",
                 "inputType",
+                "enableKeyEvents",
                 "key",//KeyMap
                 "ctrl",
                 "shift",
@@ -306,6 +307,9 @@ namespace MVCnExt.Web.UI.Ext
             // property is declared on ExtItem or one of its base classes. Overridden getters are
             // still called through GetValue.
             Type type = typeof(ExtItem);
+            // Settings whose client value is script: handlers and scope, a RegExp or a casting
+            // function, and arrays. They are written as given.
+            string[] scriptNames = { "toggleHandler", "scope", "sortType", "maskRe", "regex", "disabledDatesRE", "colors", "fontFamilies", "disabledDays", "dayNames", "monthNames" };
 
             foreach (string itemName in itemNames)
             {
@@ -321,10 +325,15 @@ namespace MVCnExt.Web.UI.Ext
                 if (value != null)
                 {
                     // Values that are not strings and not one of the listed enums are passed on as
-                    // they are, for example bool?, int?, double?, DateTime?, Unit? and the shadow
-                    // enum. A boxed nullable with a value arrives here as its underlying type.
-                    // toggleHandler is script, a function name or a function, and is written as given.
-                    if (itemName == "toggleHandler" || !(value is string) && !(value is region) && !(value is xtype) && !(value is DataLoadMode) && !(value is TriggerAction) && !(value is InputType) && !(value is align))
+                    // they are, for example bool?, int?, double?, Unit? and the shadow enum. A boxed
+                    // nullable with a value arrives here as its underlying type. A DateTime becomes
+                    // a client Date.
+                    if (value is DateTime)
+                    {
+                        DateTime date = (DateTime)value;
+                        descriptor.AddPropertyBase(itemName, string.Format("new Date({0}, {1}, {2})", date.Year, date.Month - 1, date.Day));
+                    }
+                    else if (Array.IndexOf(scriptNames, itemName) >= 0 || !(value is string) && !(value is region) && !(value is xtype) && !(value is DataLoadMode) && !(value is TriggerAction) && !(value is InputType) && !(value is align))
                     {
                         // Checked goes out as the client's "checked" (checked is a C# keyword).
                         descriptor.AddPropertyBase(itemName == "Checked" ? "checked" : itemName, value);
@@ -339,8 +348,8 @@ namespace MVCnExt.Web.UI.Ext
                     {
                         // Strings and the remaining listed enums are quoted and escaped. For
                         // example, title "Users" gives 'Users' and region values use their enum
-                        // name as written.
-                        descriptor.AddPropertyBase(itemName, value.ToJsString());
+                        // name as written. A radio's groupName is the field's name.
+                        descriptor.AddPropertyBase(itemName == "groupName" ? "name" : itemName, value.ToJsString());
                     }
                 }
             }
@@ -753,7 +762,7 @@ namespace MVCnExt.Web.UI.Ext
         [Description("True to render a checkbox into the fieldset frame just in front of the legend (defaults to false). The fieldset will be expanded or collapsed when the checkbox is toggled.")]
         public string checkboxName { get; set; }
         [Description("True to render a checkbox into the fieldset frame just in front of the legend (defaults to false). The fieldset will be expanded or collapsed when the checkbox is toggled.")]
-        public string checkboxToggle { get; set; }
+        public bool? checkboxToggle { get; set; }
         #endregion
 
         #region Ext.form.NumberField
@@ -845,7 +854,7 @@ namespace MVCnExt.Web.UI.Ext
         [Description("True to enable the proxying of key events for the HTML input field (defaults to false)")]
         public bool? enableKeyEvents { get; set; }
         [Description("True if this field should automatically grow and shrink to its content (defaults to false).")]
-        public string grow { get; set; }
+        public bool? grow { get; set; }
         public string key { get; set; }
         public bool? ctrl { get; set; }
         public bool? shift { get; set; }

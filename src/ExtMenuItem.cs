@@ -27,8 +27,9 @@ namespace MVCnExt.Web.UI.Ext
         {
             // Submenu references are added to this list during GetScriptDescriptors, so calling
             // that first makes them part of the result here.
-            _references.AddRange(base.GetScriptReferences());
-            return _references;
+            List<ScriptReference> references = base.GetScriptReferences();
+            references.AddRange(_references);
+            return references;
         }
         #endregion
        #region GetScriptDescriptors

@@ -27,11 +27,12 @@ namespace MVCnExt.Web.UI.Ext
 
         public override List<ScriptReference> GetScriptReferences()
         {
-            // The list lives on the control across calls. Toolbar references are added by
+            // The base references, then the toolbar references, which are added by
             // GetScriptDescriptors, so they appear here only if descriptors were built before this
             // call.
-            _references.AddRange(base.GetScriptReferences());
-            return _references;
+            List<ScriptReference> references = base.GetScriptReferences();
+            references.AddRange(_references);
+            return references;
         }
 
         public override IList<ScriptDescriptor> GetScriptDescriptors()

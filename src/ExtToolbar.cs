@@ -22,13 +22,14 @@ namespace MVCnExt.Web.UI.Ext
         #region Overrides
 
         /// <summary>
-        /// This list is never cleared. Each call appends the base references again, and child
-        /// references appear only after GetScriptDescriptors has run.
+        /// The base references followed by the child references, which appear only after
+        /// GetScriptDescriptors has run.
         /// </summary>
         public override List<ScriptReference> GetScriptReferences()
         {
-            _references.AddRange(base.GetScriptReferences());
-            return _references;
+            List<ScriptReference> references = base.GetScriptReferences();
+            references.AddRange(_references);
+            return references;
         }
 
         public override IList<ScriptDescriptor> GetScriptDescriptors()

@@ -29,8 +29,9 @@ namespace MVCnExt.Web.UI.Ext
         /// </summary>
         public override List<ScriptReference> GetScriptReferences()
         {
-            _references.AddRange(base.GetScriptReferences());
-            return _references;
+            List<ScriptReference> references = base.GetScriptReferences();
+            references.AddRange(_references);
+            return references;
         }
 
         public override IList<ScriptDescriptor> GetScriptDescriptors()

@@ -55,6 +55,8 @@ namespace MVCnExt.Web.UI.Ext.Tests
             string html = PageHost.Site.Get("FormPanel.aspx");
             Assert.Matches(@"<div id=""note_El"">\s*<p id=""noteHtml"">Please fill in</p>", html);
             Assert.Matches(@"<div id=""fieldsetNote_El"">\s*<p id=""fieldsetHtml"">Inside the fieldset</p>", html);
+            // The script of an item in the fieldset reaches the page through the fieldset and the form.
+            Assert.Contains("<script src=\"Scripts/item.js\"", html);
             string script = PageHost.Script("FormPanel.aspx");
             Assert.Contains("var form1 = new Ext.form.FormPanel ({border : false,hideLabels : false,id : 'form1',itemCls : 'x-wide',items : [", script);
             Assert.Contains("new Ext.form.FieldSet ({id : 'address',itemCls : 'required',items : [", script);
@@ -66,7 +68,7 @@ namespace MVCnExt.Web.UI.Ext.Tests
         {
             string script = PageHost.Script("Json.aspx");
             Assert.Contains("var parts = function () {new Ext.Panel ({id : 'jsonPanel',title : 'Made by JSON'}),new Ext.Button ({", script);
-            Assert.Contains("var configs = {buttons : [{text : 'Bold',toggleHandler : onBold},{arrowHandler : onMore,text : 'More'},{html : '\\u003cb\\u003eNote\\u003c/b\\u003e',plugins : new Ext.ux.FitPlugin(),text : 'It\\u0027s'}],ddGroup : 'org',disabledClass : 'x-off',hideMode : 'offsets',keys : [{ctrl : true,key : 's',shift : false,stopEvent : true}],minText : 'Too small',style : 'color: red',title : 'Config'};configs.title = 'x';", script);
+            Assert.Contains("var configs = {buttons : [{enableKeyEvents : true,grow : false,minDate : new Date(2010, 0, 1),name : 'size',scope : this,text : 'Bold',toggleHandler : onBold},{arrowHandler : onMore,text : 'More'},{html : '\\u003cb\\u003eNote\\u003c/b\\u003e',plugins : new Ext.ux.FitPlugin(),text : 'It\\u0027s'}],ddGroup : 'org',disabledClass : 'x-off',hideMode : 'offsets',keys : [{ctrl : true,key : 's',shift : false,stopEvent : true}],minText : 'Too small',style : 'color: red',title : 'Config'};configs.title = 'x';", script);
             Assert.True(script.IndexOf("var configs") < script.IndexOf("Ext.onReady("), script);
         }
 

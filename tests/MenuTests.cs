@@ -47,7 +47,7 @@ namespace MVCnExt.Web.UI.Ext.Tests
         {
             string script = PageHost.Script("Pickers.aspx");
             Assert.Contains("var palette = new Ext.ColorPalette ({colors : ['FF0000', '00FF00'],id : 'palette',renderTo : 'palette',tpl : '\\u003ctpl for=\\u0027.\\u0027\\u003e\\u003ca class=\\u0027color-{.}\\u0027\\u003e", script);
-            Assert.Contains("var picker = new Ext.DatePicker ({id : 'picker',maxDate : new Date(2010, 11, 31),minDate : new Date(2010, 0, 1),renderTo : 'picker',todayText : 'Aujourd\\u0027hui'});", script);
+            Assert.Contains("var picker = new Ext.DatePicker ({dayNames : ['D','L','M','M','J','V','S'],id : 'picker',maxDate : new Date(2010, 11, 31),minDate : new Date(2010, 0, 1),renderTo : 'picker',todayText : 'Aujourd\\u0027hui'});", script);
         }
 
         [Fact]

@@ -1,4 +1,22 @@
 <%@ Page Language="C#" %>
+<%@ Import Namespace="System.Collections.Generic" %>
+<script runat="server">
+    // An item of the page's own that needs a script of the application.
+    public class ScriptedPanel : MVCnExt.Web.UI.Ext.ExtPanel
+    {
+        public override List<ScriptReference> GetScriptReferences()
+        {
+            List<ScriptReference> references = base.GetScriptReferences();
+            references.Add(new ScriptReference("~/Scripts/item.js"));
+            return references;
+        }
+    }
+
+    void Page_Load(object sender, EventArgs e)
+    {
+        address.items.Insert(0, new ScriptedPanel { ID = "scripted" });
+    }
+</script>
 <html>
 <head runat="server"><title>Form panel</title></head>
 <body>

@@ -4,7 +4,7 @@
     {
         var item = new MVCnExt.Web.UI.Ext.ExtItem { title = "Config", ddGroup = "org", minText = "Too small", hideMode = MVCnExt.Web.UI.Ext.hideMode.offsets, disabledClass = "x-off", style = "color: red" };
         item.keys.Add(new MVCnExt.Web.UI.Ext.ExtItem { key = "s", ctrl = true, shift = false, stopEvent = true });
-        item.buttons.Add(new MVCnExt.Web.UI.Ext.ExtItem { text = "Bold", toggleHandler = "onBold" });
+        item.buttons.Add(new MVCnExt.Web.UI.Ext.ExtItem { text = "Bold", toggleHandler = "onBold", scope = "this", grow = false, enableKeyEvents = true, groupName = "size", minDate = new DateTime(2010, 1, 1) });
         item.buttons.Add(new MVCnExt.Web.UI.Ext.ExtItem { text = "More", arrowHandler = "onMore" });
         item.buttons.Add(new MVCnExt.Web.UI.Ext.ExtItem { text = "It's", plugins = "new Ext.ux.FitPlugin()", html = new CompiledTemplateBuilder(c => c.Controls.Add(new LiteralControl("<b>Note</b>"))) });
         configs.xtype.Add(item);

@@ -13,7 +13,7 @@
 <form runat="server">
   <ext:ExtScriptManager ID="manager" runat="server" />
   <ext:ExtColorPalette ID="palette" runat="server" value="FF0000" colors="['FF0000', '00FF00']" renderTo="palette" />
-  <ext:ExtDatePicker ID="picker" runat="server" renderTo="picker" todayText="Aujourd'hui" />
+  <ext:ExtDatePicker ID="picker" runat="server" renderTo="picker" todayText="Aujourd'hui" dayNames="['D','L','M','M','J','V','S']" />
 </form>
 </body>
 </html>
