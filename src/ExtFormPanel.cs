@@ -141,18 +141,7 @@ namespace MVCnExt.Web.UI.Ext
         /// </summary>
         private static string ToJsString(string value)
         {
-            StringBuilder sb = new StringBuilder("'");
-            if (value != null)
-            {
-                foreach (char c in value)
-                {
-                    if (c == '\'' || c == '"' || c == '\\' || c < ' ' || c == '<' || c == '>' || c == '&' || c == '\u2028' || c == '\u2029')
-                        sb.AppendFormat("\\u{0:x4}", (int)c);
-                    else
-                        sb.Append(c);
-                }
-            }
-            return sb.Append('\'').ToString();
+            return GeneralExtensions.ToJsString(value);
         }
         #endregion
 

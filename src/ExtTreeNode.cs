@@ -131,20 +131,7 @@ namespace MVCnExt.Web.UI.Ext
 
 		private static string ToJsString(string value)
 		{
-			StringBuilder sb = new StringBuilder("'");
-			if (value != null)
-			{
-				foreach (char c in value)
-				{
-					// U+2028 and U+2029 end lines in JavaScript source, so they are escaped
-					// alongside the control characters below space.
-					if (c == '\'' || c == '"' || c == '\\' || c < ' ' || c == '<' || c == '>' || c == '&' || c == '\u2028' || c == '\u2029')
-						sb.AppendFormat("\\u{0:x4}", (int)c);
-					else
-						sb.Append(c);
-				}
-			}
-			return sb.Append('\'').ToString();
+			return GeneralExtensions.ToJsString(value);
 		}
 		
         #endregion
