@@ -71,19 +71,19 @@ namespace MVCnExt.Web.UI.Ext {
 
             { //root
                 if (root != null && root.Count != 0) {
-                    StringBuilder e = new StringBuilder();
+                    StringBuilder rb = new StringBuilder();
                     for (int j = 0; j < root.Count; j++) {
                         if (j != 0) {
-                            e.Append(",");
+                            rb.Append(",");
                         }
 
                         IList<ScriptDescriptor> sdl = root[j].GetScriptDescriptors();
                         List<ScriptReference> sdref = root[j].GetScriptReferences();
                         _references.AddRange(sdref);
-                        e.Append(((ExtScriptControlDescriptor)sdl[0]).WriteScript(ScriptType.NewOnly));
+                        rb.Append(((ExtScriptControlDescriptor)sdl[0]).WriteScript(ScriptType.NewOnly));
                     }
 
-                    d.AddPropertyBase("root", e);
+                    d.AddPropertyBase("root", rb);
                 }
             }
 
