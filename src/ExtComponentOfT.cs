@@ -70,7 +70,7 @@ namespace MVCnExt.Web.UI.Ext
                     // object or an array of objects, and is handed on unquoted like other values.
                     if (oPropertyValue is string && sProperty != "plugins" || oPropertyValue is xtype || oPropertyValue is hideMode)
                     {
-                        instanceProperties.AddPropertyBase(sProperty, ToJsString(oPropertyValue.ToString()));
+                        instanceProperties.AddPropertyBase(sProperty, oPropertyValue.ToJsString());
                     }
                     else
                     {
@@ -96,7 +96,7 @@ namespace MVCnExt.Web.UI.Ext
                 }
                 else
                 {
-					instanceProperties.AddPropertyBase("renderTo", ToJsString(GetControlID( renderTo)));
+					instanceProperties.AddPropertyBase("renderTo", GetControlID(renderTo).ToJsString());
                 }
             }
             if (!string.IsNullOrEmpty(applyTo))
@@ -107,7 +107,7 @@ namespace MVCnExt.Web.UI.Ext
                 }
                 else
                 {
-					instanceProperties.AddPropertyBase("applyTo", ToJsString(GetControlID( applyTo)));
+					instanceProperties.AddPropertyBase("applyTo", GetControlID(applyTo).ToJsString());
                 }
             }
             if (!string.IsNullOrEmpty(contentEl))
@@ -118,18 +118,13 @@ namespace MVCnExt.Web.UI.Ext
                 }
                 else
                 {
-					instanceProperties.AddPropertyBase("contentEl", ToJsString(GetControlID(contentEl)));
+					instanceProperties.AddPropertyBase("contentEl", GetControlID(contentEl).ToJsString());
                 }
             }
 
             #endregion
 
             return descriptors;
-        }
-
-        private static string ToJsString(string value)
-        {
-            return GeneralExtensions.ToJsString(value);
         }
         #endregion
 

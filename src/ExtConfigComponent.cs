@@ -69,7 +69,7 @@ namespace MVCnExt.Web.UI.Ext
                     // of objects, and is passed as a raw value.
                     if (oPropertyValue is string && sProperty != "plugins" || oPropertyValue is xtype || oPropertyValue is hideMode)
                     {
-                        instanceProperties.AddPropertyBase(sProperty, ToJsString(oPropertyValue.ToString()));
+                        instanceProperties.AddPropertyBase(sProperty, oPropertyValue.ToJsString());
                     }
                     else
                     {
@@ -80,11 +80,6 @@ namespace MVCnExt.Web.UI.Ext
 
             #endregion
             return descriptors;
-        }
-
-        private static string ToJsString(string value)
-        {
-            return GeneralExtensions.ToJsString(value);
         }
         #endregion
         #endregion

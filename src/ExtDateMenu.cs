@@ -72,11 +72,6 @@ namespace MVCnExt.Web.UI.Ext
 				
             return descriptors;
         }
-
-        private static string ToJsString(string value)
-        {
-            return GeneralExtensions.ToJsString(value);
-        }
         #endregion
         #endregion
 
@@ -114,7 +109,7 @@ namespace MVCnExt.Web.UI.Ext
             // A second descriptor wraps the menu: its text goes at the top level and the menu
             // itself goes under "menu" as a constructor call.
             ExtScriptControlDescriptor des = new ExtScriptControlDescriptor("Ext.menu.DateMenu", string.IsNullOrEmpty(this.ID) ? "ctl00" : this.ID);
-            des.AddPropertyBase("text",ToJsString(this.text));
+            des.AddPropertyBase("text",this.text.ToJsString());
 			// NewOnly writes the inner descriptor as a new-expression, so the client gets an
 			// instantiated menu rather than a config.
 			des.AddPropertyBase("menu",instanceProperties.WriteScript(ScriptType.NewOnly));

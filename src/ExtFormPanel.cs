@@ -72,7 +72,7 @@ namespace MVCnExt.Web.UI.Ext
                 {
                     if (oPropertyValue is string)
                     {
-                        instanceProperties.AddPropertyBase(sProperty, ToJsString((string)oPropertyValue));
+                        instanceProperties.AddPropertyBase(sProperty, oPropertyValue.ToJsString());
                     }
                     else
                     {
@@ -133,15 +133,6 @@ namespace MVCnExt.Web.UI.Ext
             #endregion
 
             return descriptors;
-        }
-
-        /// <summary>
-        /// Quotes the value and escapes quotes, backslash, control characters, angle brackets,
-        /// ampersand and U+2028/U+2029; null gives ''.
-        /// </summary>
-        private static string ToJsString(string value)
-        {
-            return GeneralExtensions.ToJsString(value);
         }
         #endregion
 

@@ -43,28 +43,19 @@ namespace MVCnExt.Web.UI.Ext
             // sent to clear a value.
             if (!string.IsNullOrEmpty(group))
             {
-                instanceProperties.AddPropertyBase("group", ToJsString(group));
+                instanceProperties.AddPropertyBase("group", group.ToJsString());
             }
             #endregion
 
             #region groupClass
             if (!string.IsNullOrEmpty(groupClass))
             {
-                instanceProperties.AddPropertyBase("groupClass", ToJsString(groupClass));
+                instanceProperties.AddPropertyBase("groupClass", groupClass.ToJsString());
             }
             #endregion
 
             #endregion
             return descriptors;
-        }
-
-        /// <summary>
-        /// Quotes the value and escapes characters that could end the string or the script block;
-        /// null gives ''.
-        /// </summary>
-        private static string ToJsString(string value)
-        {
-            return GeneralExtensions.ToJsString(value);
         }
         #endregion
         #endregion

@@ -78,7 +78,7 @@ namespace MVCnExt.Web.UI.Ext
                 {
                     if (oPropertyValue is string)
                     {
-                        instanceProperties.AddPropertyBase(sProperty, ToJsString((string)oPropertyValue));
+                        instanceProperties.AddPropertyBase(sProperty, oPropertyValue.ToJsString());
                     }
                     else
                     {
@@ -103,11 +103,6 @@ namespace MVCnExt.Web.UI.Ext
             #endregion
 
             return descriptors;
-        }
-
-        private static string ToJsString(string value)
-        {
-            return GeneralExtensions.ToJsString(value);
         }
         #endregion
         #endregion

@@ -71,7 +71,7 @@ namespace MVCnExt.Web.UI.Ext
                 {
                     if (oPropertyValue is string)
                     {
-                        instanceProperties.AddPropertyBase(sProperty, ToJsString((string)oPropertyValue));
+                        instanceProperties.AddPropertyBase(sProperty, oPropertyValue.ToJsString());
                     }
                     else
                     {
@@ -103,13 +103,12 @@ namespace MVCnExt.Web.UI.Ext
                     // ToJsString would produce.
                     if (value == null)
                     {
-                        // Convert.ToString turns a null name into an empty string, which yields
-                        // the key ''.
-                        sbSource.AppendFormat("{0} : null", ToJsString(Convert.ToString(source[i].name)));
+                        // A null name yields the key ''.
+                        sbSource.AppendFormat("{0} : null", source[i].name.ToJsString());
                     }
                     else
                     {
-                        sbSource.AppendFormat("{0} : {1}", ToJsString(Convert.ToString(source[i].name)), ToJsString(value));
+                        sbSource.AppendFormat("{0} : {1}", source[i].name.ToJsString(), value.ToJsString());
                     }
                     
                 }
@@ -120,15 +119,6 @@ namespace MVCnExt.Web.UI.Ext
             #endregion
 
             return descriptors;
-        }
-
-        /// <summary>
-        /// Quotes the value and escapes characters that could end the literal or the script block;
-        /// null gives ''.
-        /// </summary>
-        private static string ToJsString(string value)
-        {
-            return GeneralExtensions.ToJsString(value);
         }
 		#endregion
 

@@ -83,7 +83,7 @@ namespace MVCnExt.Web.UI.Ext
 					// are for the descriptor to write.
 					if (oPropertyValue is string)
 					{
-                        instanceProperties.AddPropertyBase(sProperty, ToJsString((string)oPropertyValue));
+                        instanceProperties.AddPropertyBase(sProperty, oPropertyValue.ToJsString());
 					}
                     else
                     {
@@ -127,11 +127,6 @@ namespace MVCnExt.Web.UI.Ext
             #endregion
 
             return descriptors;
-		}
-
-		private static string ToJsString(string value)
-		{
-			return GeneralExtensions.ToJsString(value);
 		}
 		
         #endregion

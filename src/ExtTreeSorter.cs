@@ -58,7 +58,7 @@ namespace MVCnExt.Web.UI.Ext
 					// sortType is a casting function, written as given.
 					if (oPropertyValue is string && sProperty != "sortType")
 					{
-						instanceProperties.AddPropertyBase(sProperty, ToJsString((string)oPropertyValue));
+						instanceProperties.AddPropertyBase(sProperty, oPropertyValue.ToJsString());
 					}
                     else
                     {
@@ -78,7 +78,7 @@ namespace MVCnExt.Web.UI.Ext
             {
                 if (String.Compare(targetID, GetControlID(targetID), true) == 0)
                 {
-                    instanceProperties.AddPropertyBase("targetID", string.Format("Ext.getCmp({0})", ToJsString(targetID)));
+                    instanceProperties.AddPropertyBase("targetID", string.Format("Ext.getCmp({0})", targetID.ToJsString()));
                 }
                 else
                 {
@@ -90,11 +90,6 @@ namespace MVCnExt.Web.UI.Ext
 			#endregion
 
 			return descriptors;
-		}
-
-		private static string ToJsString(string value)
-		{
-			return GeneralExtensions.ToJsString(value);
 		}
 		#endregion
 
